@@ -8,8 +8,6 @@ using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
 using CrystalDecisions.Windows.Forms;
 
-using NeoTestAdminConsole.Helper;
-
 
 namespace NeoTestAdminConsole
 {
