@@ -141,6 +141,7 @@ namespace NeoTestAdminConsole
 			this.btnCreateProcessQueue.Size = new System.Drawing.Size(152, 23);
 			this.btnCreateProcessQueue.TabIndex = 15;
 			this.btnCreateProcessQueue.Text = "Create Process Queue";
+			this.btnCreateProcessQueue.Click += new System.EventHandler(this.btnCreateProcessQueue_Click);
 			// 
 			// txtProcessQueuePath
 			// 
@@ -165,6 +166,7 @@ namespace NeoTestAdminConsole
 			this.btnCreateResponseQueue.Size = new System.Drawing.Size(152, 23);
 			this.btnCreateResponseQueue.TabIndex = 11;
 			this.btnCreateResponseQueue.Text = "Create Response Queue";
+			this.btnCreateResponseQueue.Click += new System.EventHandler(this.btnCreateResponseQueue_Click);
 			// 
 			// txtResponseQueuePath
 			// 
@@ -189,6 +191,7 @@ namespace NeoTestAdminConsole
 			this.btnCreateInfoQueue.Size = new System.Drawing.Size(152, 23);
 			this.btnCreateInfoQueue.TabIndex = 8;
 			this.btnCreateInfoQueue.Text = "Create Info. Queue";
+			this.btnCreateInfoQueue.Click += new System.EventHandler(this.btnCreateInfoQueue_Click);
 			// 
 			// txtInfoQueuPath
 			// 
@@ -213,6 +216,7 @@ namespace NeoTestAdminConsole
 			this.btnCreateAbortQueue.Size = new System.Drawing.Size(152, 23);
 			this.btnCreateAbortQueue.TabIndex = 5;
 			this.btnCreateAbortQueue.Text = "Create Abort Queue";
+			this.btnCreateAbortQueue.Click += new System.EventHandler(this.btnCreateAbortQueue_Click);
 			// 
 			// txtAbortQueuePath
 			// 
@@ -237,6 +241,7 @@ namespace NeoTestAdminConsole
 			this.btnCreateRequestQueue.Size = new System.Drawing.Size(152, 23);
 			this.btnCreateRequestQueue.TabIndex = 2;
 			this.btnCreateRequestQueue.Text = "Create Req. Queue";
+			this.btnCreateRequestQueue.Click += new System.EventHandler(this.btnCreateRequestQueue_Click);
 			// 
 			// txtRequestQueuePath
 			// 
@@ -384,6 +389,31 @@ namespace NeoTestAdminConsole
 				// attempt.
 				MessageBox.Show( string.Format("Error Creating Message Queueu: {0}", ex.ToString()) );
 			}
+		}
+
+		private void btnCreateRequestQueue_Click(object sender, System.EventArgs e)
+		{
+			CreateQueue(txtRequestQueuePath.Text.Trim());
+		}
+
+		private void btnCreateAbortQueue_Click(object sender, System.EventArgs e)
+		{
+			CreateQueue(txtAbortQueuePath.Text.Trim());
+		}
+
+		private void btnCreateInfoQueue_Click(object sender, System.EventArgs e)
+		{
+			CreateQueue(txtInfoQueuPath.Text.Trim());
+		}
+
+		private void btnCreateResponseQueue_Click(object sender, System.EventArgs e)
+		{
+			CreateQueue(txtResponseQueuePath.Text.Trim());
+		}
+
+		private void btnCreateProcessQueue_Click(object sender, System.EventArgs e)
+		{
+			CreateQueue(txtProcessQueuePath.Text.Trim());
 		}
 	}
 }

@@ -133,7 +133,7 @@ namespace NeoTestAdminConsole
 				
                 // A failure here is only shown to the user, and ShowMe still goes on to
                 // BuildGridStyle.
-                MessageBox.Show("Error occured while trying to display Material Requirement Data. Error:" + ex.ToString());
+                MessageBox.Show("Error occured while trying to display Plan Alert Data. Error:" + ex.ToString());
 			}
 		}
 

@@ -1,0 +1,148 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using MideVio.Neo.SharedLibrary;
+using MideVio.Neo.SharedLibrary.Configuration;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace NeoTestAdminConsole.Tests
+{
+	/// <summary>
+	/// A temporary home for one test: the queue and service stores of the stand-ins, and log and data
+	/// folders, with the settings file beside the program pointing at them. Dispose puts the shipped
+	/// settings back.
+	/// </summary>
+	public class TestEnvironment : IDisposable
+	{
+		public readonly string Root;
+		public readonly string LogPath;
+		public readonly string ServiceStore;
+		private readonly string shippedSettings;
+
+		public TestEnvironment() : this(true)
+		{
+		}
+
+		public TestEnvironment(bool useTemporaryFolders)
+		{
+			Root = Path.Combine(Path.GetTempPath(), "neo-test-" + Guid.NewGuid().ToString("N"));
+			LogPath = Path.Combine(Root, "Log");
+			ServiceStore = Path.Combine(Root, "Services");
+			Directory.CreateDirectory(LogPath);
+			Directory.CreateDirectory(ServiceStore);
+			Environment.SetEnvironmentVariable("NEO_QUEUE_STORE", Path.Combine(Root, "Queues"));
+			Environment.SetEnvironmentVariable("NEO_SERVICE_STORE", ServiceStore);
+			shippedSettings = File.ReadAllText(ProcessorConfigurationView.SettingsFileName);
+			if(useTemporaryFolders)
+			{
+				ProcessorSettings settings = ProcessorConfigurationView.GetProcessorSettings();
+				settings.LogFilePath = LogPath;
+				settings.XmlDataSourcePath = Directory.CreateDirectory(Path.Combine(Root, "Input")).FullName;
+				settings.XmlDataDestinationPath = Directory.CreateDirectory(Path.Combine(Root, "Output")).FullName;
+				settings.SchemaUri = Path.Combine(Common.GetAppSetupRootDirectory(), "Schema") + Path.DirectorySeparatorChar;
+				Common.SaveConfigurationData(settings);
+			}
+		}
+
+		public void Dispose()
+		{
+			File.WriteAllText(ProcessorConfigurationView.SettingsFileName, shippedSettings);
+			Directory.Delete(Root, true);
+		}
+
+		public void InstallService(string name, string status)
+		{
+			File.WriteAllText(Path.Combine(ServiceStore, name), status);
+		}
+
+		public string ServiceStatus(string name)
+		{
+			return File.ReadAllText(Path.Combine(ServiceStore, name)).Trim();
+		}
+	}
+
+	/// <summary>
+	/// Drives the forms as an operator would: private handlers and fields by name, and the modal
+	/// dialogs (message boxes and ShowDialog forms) that a call opens.
+	/// </summary>
+	public static class Ui
+	{
+		public static object Field(object target, string name)
+		{
+			return target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
+		}
+
+		public static string Text(object target, string controlName)
+		{
+			return ((Control)Field(target, controlName)).Text;
+		}
+
+		public static void Click(object target, string handlerName)
+		{
+			target.GetType().GetMethod(handlerName, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, new object[] { null, EventArgs.Empty });
+		}
+
+		/// <summary>
+		/// Runs the action; each modal dialog it opens is given to onDialog (when set) and then
+		/// closed. Returns the text of each message box that was shown.
+		/// </summary>
+		public static List<string> Run(Action action, Action<Form> onDialog)
+		{
+			List<string> messages = new List<string>();
+			List<Form> seen = new List<Form>();
+			Timer timer = new Timer();
+			timer.Interval = 100;
+			timer.Tick += delegate
+			{
+				foreach(Form form in new List<Form>(OpenForms()))
+				{
+					if(!form.Modal || seen.Contains(form))
+						continue;
+					seen.Add(form);
+					string message = MessageBoxText(form);
+					if(message != null)
+						messages.Add(message);
+					else if(onDialog != null)
+						onDialog(form);
+					form.Close();
+				}
+			};
+			timer.Start();
+			try
+			{
+				action();
+			}
+			finally
+			{
+				timer.Stop();
+				timer.Dispose();
+			}
+			return messages;
+		}
+
+		public static List<string> Run(Action action)
+		{
+			return Run(action, null);
+		}
+
+		private static IEnumerable<Form> OpenForms()
+		{
+			foreach(Form form in Application.OpenForms)
+				yield return form;
+		}
+
+		/// <summary>
+		/// Mono's message box is a form of its own that keeps its text in a private field.
+		/// </summary>
+		private static string MessageBoxText(Form form)
+		{
+			if(form.GetType().Name != "MessageBoxForm")
+				return null;
+			return (string)form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+		}
+	}
+}
