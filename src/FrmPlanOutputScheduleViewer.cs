@@ -116,6 +116,8 @@ namespace NeoTestAdminConsole
 						retVal=false;
 					}
 				}
+				else
+					retVal=false;
 
 			}
 			catch(Exception exp)

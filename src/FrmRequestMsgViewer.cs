@@ -6,7 +6,7 @@ using System.IO;
 using System.Messaging;
 using System.Windows.Forms;
 
-using KocSistem.Neo.QueueMessage;
+using MideVio.Neo.QueueMessage;
 
 namespace NeoTestAdminConsole
 {

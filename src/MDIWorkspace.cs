@@ -103,6 +103,8 @@ namespace NeoTestAdminConsole
 			// BuildQueueTree, which reads MessageQueues and writes into tvwQueues and lbxWarnings.
 			InitializeComponent();
       processorSettings=MideVio.Neo.SharedLibrary.ProcessorConfigurationView.GetProcessorSettings();
+      // ShowWarnings clears the list, so it runs before BuildQueueTree adds the queue warnings.
+      ShowWarnings();
 			BuildQueueTree();
 		}
     /// <summary>
@@ -463,6 +465,12 @@ namespace NeoTestAdminConsole
 				frmConfigurator.ShowMe(FrmConfigurator.MESSAGEQUEUE_TAB_INDEX);
 			}
 
+			private void mniManageQueue_Click(object sender, System.EventArgs e)
+			{
+				FrmCreateQueue frmCreateQueue=new FrmCreateQueue();
+				frmCreateQueue.ShowDialog();
+			}
+
       private void mniSendRequestMessage_Click(object sender, System.EventArgs e)
       {
         FrmRequestMsgEntry frmRequestMsg = new FrmRequestMsgEntry();
@@ -565,7 +573,6 @@ namespace NeoTestAdminConsole
         lbxWarnings.Items.Add("Log file path could not be found in Middleware Configuration. Reconfigure the application from 'Tools->Configure' menu.");
 		  else
       ShowLogMessages();
-      ShowWarnings();
       Cursor=Cursors.Default;
 		}
     private void ShowLogMessages()
@@ -702,12 +709,12 @@ namespace NeoTestAdminConsole
 					GetQueueMessages(queuePath);
           this.lvwMessages_ColumnClick(null,new ColumnClickEventArgs(MSMQ_MESSAGE_LIST_DATE_COLUMN)); 
                  
-          if(queuePath.Equals(abortQueueName)) selectedQueueType=Common.MessageType.Abort; 
-          else if(queuePath.Equals(infoQueueName)) selectedQueueType=Common.MessageType.Information;
-          else if(queuePath.Equals(processQueueName))selectedQueueType=Common.MessageType.Process;
-          else if(queuePath.Equals(requestQueueName)) selectedQueueType=Common.MessageType.Request;
-          else if(queuePath.Equals(responseQueueName))selectedQueueType=Common.MessageType.Response;
-          else if(queuePath.Equals(processJournalQueueName))selectedQueueType=Common.MessageType.ProcessJournal;
+          if(queuePath.Equals(abortQueuePath)) selectedQueueType=Common.MessageType.Abort; 
+          else if(queuePath.Equals(infoQueuePath)) selectedQueueType=Common.MessageType.Information;
+          else if(queuePath.Equals(processQueuePath))selectedQueueType=Common.MessageType.Process;
+          else if(queuePath.Equals(requestQueuePath)) selectedQueueType=Common.MessageType.Request;
+          else if(queuePath.Equals(responseQueuePath))selectedQueueType=Common.MessageType.Response;
+          else if(queuePath.Equals(processJournalQueuePath))selectedQueueType=Common.MessageType.ProcessJournal;
 				}
 			}
 			else
@@ -1014,6 +1021,7 @@ namespace NeoTestAdminConsole
 			// 
 			this.mniManageQueue.Index = 1;
 			this.mniManageQueue.Text = "Manage";
+			this.mniManageQueue.Click += new System.EventHandler(this.mniManageQueue_Click);
 			// 
 			// mniTools
 			// 

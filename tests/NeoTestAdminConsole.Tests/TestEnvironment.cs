@@ -71,6 +71,8 @@ namespace NeoTestAdminConsole.Tests
 	/// </summary>
 	public static class Ui
 	{
+		private static int runLevel;
+
 		public static object Field(object target, string name)
 		{
 			return target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
@@ -93,11 +95,18 @@ namespace NeoTestAdminConsole.Tests
 		public static List<string> Run(Action action, Action<Form> onDialog)
 		{
 			List<string> messages = new List<string>();
-			List<Form> seen = new List<Form>();
+			// Dialogs already open belong to an outer Run.
+			List<Form> seen = new List<Form>(OpenForms());
+			Exception failure = null;
+			// Only the innermost Run handles dialogs, so a dialog opened from onDialog is left to
+			// the Run that onDialog started.
+			int level = ++runLevel;
 			Timer timer = new Timer();
 			timer.Interval = 100;
 			timer.Tick += delegate
 			{
+				if(level != runLevel)
+					return;
 				foreach(Form form in new List<Form>(OpenForms()))
 				{
 					if(!form.Modal || seen.Contains(form))
@@ -106,8 +115,19 @@ namespace NeoTestAdminConsole.Tests
 					string message = MessageBoxText(form);
 					if(message != null)
 						messages.Add(message);
-					else if(onDialog != null)
-						onDialog(form);
+					else if(onDialog != null && failure == null)
+					{
+						// An exception must not reach the message loop, which would show it in a
+						// dialog of its own; it is thrown again when the action returns.
+						try
+						{
+							onDialog(form);
+						}
+						catch(Exception ex)
+						{
+							failure = ex;
+						}
+					}
 					form.Close();
 				}
 			};
@@ -118,9 +138,12 @@ namespace NeoTestAdminConsole.Tests
 			}
 			finally
 			{
+				runLevel--;
 				timer.Stop();
 				timer.Dispose();
 			}
+			if(failure != null)
+				throw new Exception("A dialog check failed", failure);
 			return messages;
 		}
 
