@@ -113,9 +113,16 @@ namespace NeoTestAdminConsole.Tests
 						continue;
 					seen.Add(form);
 					string message = MessageBoxText(form);
+					Button yes = YesButton(form);
 					if(message != null)
 						messages.Add(message);
-					else if(onDialog != null && failure == null)
+					if(yes != null)
+					{
+						// The operator confirms what the message box asks.
+						yes.PerformClick();
+						continue;
+					}
+					if(message == null && onDialog != null && failure == null)
 					{
 						// An exception must not reach the message loop, which would show it in a
 						// dialog of its own; it is thrown again when the action returns.
@@ -150,6 +157,14 @@ namespace NeoTestAdminConsole.Tests
 		public static List<string> Run(Action action)
 		{
 			return Run(action, null);
+		}
+
+		private static Button YesButton(Form form)
+		{
+			foreach(Control control in form.Controls)
+				if(control is Button && control.Text == "Yes")
+					return (Button)control;
+			return null;
 		}
 
 		private static IEnumerable<Form> OpenForms()
