@@ -125,9 +125,9 @@ namespace NeoTestAdminConsole.Tests
 						Assert.Equal(PlanOutputViewerTests.RequestId, Ui.Text(grid, "lblRequestMsgID"));
 						((DateTimePicker)Ui.Field(grid, "dateTimePickerMin")).Value = new DateTime(2026, 3, 1);
 						((DateTimePicker)Ui.Field(grid, "dateTimePickerMax")).Value = new DateTime(2026, 3, 31);
-						((TextBox)Ui.Field(grid, "txtMachineId")).Text = "M-01";
+						((TextBox)Ui.Field(grid, "txtMachineId")).Text = "M-02";
 						Ui.Click(grid, "btnQuery_Click");
-						Assert.Equal(2, PlanOutputViewerTests.Rows(grid, "dgSchedule"));
+						Assert.Equal(1, PlanOutputViewerTests.Rows(grid, "dgSchedule"));
 						((CheckBox)Ui.Field(grid, "cbNoFilter")).Checked = true;
 						Ui.Click(grid, "btnQuery_Click");
 						Assert.Equal(4, PlanOutputViewerTests.Rows(grid, "dgSchedule"));
@@ -152,7 +152,6 @@ namespace NeoTestAdminConsole.Tests
 					((ComboBox)Ui.Field(viewer, "cmbMessageId")).SelectedIndex = 0;
 					((RadioButton)Ui.Field(viewer, "rdoSchedule")).Checked = true;
 					messages = Ui.Run(delegate { Ui.Click(viewer, "btnShowPlanOutput_Click"); }).ToArray();
-					Console.WriteLine("children " + viewer.MdiChildren.Length);
 					foreach(Form child in viewer.MdiChildren)
 						Assert.False(child.Visible);
 				});
