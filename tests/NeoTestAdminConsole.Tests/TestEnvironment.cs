@@ -13,8 +13,8 @@ namespace NeoTestAdminConsole.Tests
 {
 	/// <summary>
 	/// A temporary home for one test: the queue and service stores of the stand-ins, and log and data
-	/// folders, with the settings file beside the program pointing at them. Dispose puts the shipped
-	/// settings back.
+	/// folders, with the shipped settings file beside the program pointing at them. Dispose puts the
+	/// shipped settings back.
 	/// </summary>
 	public class TestEnvironment : IDisposable
 	{
@@ -23,11 +23,7 @@ namespace NeoTestAdminConsole.Tests
 		public readonly string ServiceStore;
 		private readonly string shippedSettings;
 
-		public TestEnvironment() : this(true)
-		{
-		}
-
-		public TestEnvironment(bool useTemporaryFolders)
+		public TestEnvironment()
 		{
 			Root = Path.Combine(Path.GetTempPath(), "neo-test-" + Guid.NewGuid().ToString("N"));
 			LogPath = Path.Combine(Root, "Log");
@@ -37,15 +33,12 @@ namespace NeoTestAdminConsole.Tests
 			Environment.SetEnvironmentVariable("NEO_QUEUE_STORE", Path.Combine(Root, "Queues"));
 			Environment.SetEnvironmentVariable("NEO_SERVICE_STORE", ServiceStore);
 			shippedSettings = File.ReadAllText(ProcessorConfigurationView.SettingsFileName);
-			if(useTemporaryFolders)
-			{
-				ProcessorSettings settings = ProcessorConfigurationView.GetProcessorSettings();
-				settings.LogFilePath = LogPath;
-				settings.XmlDataSourcePath = Directory.CreateDirectory(Path.Combine(Root, "Input")).FullName;
-				settings.XmlDataDestinationPath = Directory.CreateDirectory(Path.Combine(Root, "Output")).FullName;
-				settings.SchemaUri = Path.Combine(Common.GetAppSetupRootDirectory(), "Schema") + Path.DirectorySeparatorChar;
-				Common.SaveConfigurationData(settings);
-			}
+			ProcessorSettings settings = ProcessorConfigurationView.GetProcessorSettings();
+			settings.LogFilePath = LogPath;
+			settings.XmlDataSourcePath = Directory.CreateDirectory(Path.Combine(Root, "Input")).FullName;
+			settings.XmlDataDestinationPath = Directory.CreateDirectory(Path.Combine(Root, "Output")).FullName;
+			settings.SchemaUri = Path.Combine(Common.GetAppSetupRootDirectory(), "Schema") + Path.DirectorySeparatorChar;
+			Common.SaveConfigurationData(settings);
 		}
 
 		public void Dispose()
