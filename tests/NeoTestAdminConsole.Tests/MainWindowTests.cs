@@ -109,6 +109,20 @@ namespace NeoTestAdminConsole.Tests
 			}
 		}
 
+		[Fact]
+		public void MissingLogFilePathIsAWarning()
+		{
+			using(new TestEnvironment())
+			{
+				MideVio.Neo.SharedLibrary.Configuration.ProcessorSettings settings = MideVio.Neo.SharedLibrary.ProcessorConfigurationView.GetProcessorSettings();
+				settings.LogFilePath = "";
+				Common.SaveConfigurationData(settings);
+				MDIWorkspace main = Start(0);
+				Assert.Contains("Log file path could not be found in Middleware Configuration. Reconfigure the application from 'Tools->Configure' menu.", Warnings(main));
+				main.Close();
+			}
+		}
+
 		internal static void Select(MDIWorkspace main, string queueName, int messageIndex)
 		{
 			((TreeView)Ui.Field(main, "tvwQueues")).SelectedNode = Node(main, queueName);
