@@ -322,6 +322,7 @@ namespace NeoTestAdminConsole
 		
 		private void btnDeserialize_Click(object sender, System.EventArgs e)
 		{
+			TextReader		reader	= null;
 			try
 			{
 				// Relative path, resolved against the current working directory rather than the
@@ -329,7 +330,7 @@ namespace NeoTestAdminConsole
 				string filename		= @"..\..\AbortInfoRequestMessage.xml";
 
 				XmlSerializer	xs		= new XmlSerializer(typeof(MideVio.Neo.QueueMessage.NeoAbortInfoMessage));
-				TextReader		reader	= new StreamReader(filename);
+				reader	= new StreamReader(filename);
 
 				MideVio.Neo.QueueMessage.NeoAbortInfoMessage deserializedMessage = (MideVio.Neo.QueueMessage.NeoAbortInfoMessage) xs.Deserialize(reader);
 				reader.Close();
@@ -348,6 +349,12 @@ namespace NeoTestAdminConsole
 			catch(Exception ex)
 			{
 				MessageBox.Show( ex.ToString() );
+			}
+			finally
+			{
+				// Closes the file even when Deserialize throws.
+				if(reader != null)
+					reader.Close();
 			}
 		}
 

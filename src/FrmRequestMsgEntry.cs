@@ -108,6 +108,7 @@ namespace NeoTestAdminConsole
 			Cursor = Cursors.WaitCursor;
 
 			NeoRequestMessage requestMessage = new NeoRequestMessage();
+			MessageQueue msgQ = null;
 
 			try
 			{
@@ -127,10 +128,10 @@ namespace NeoTestAdminConsole
 				requestMessage.RefMessage.ID = txtRefMessageId.Text;
 
 				string startDate = dtPickerStart.Value.ToString("ddMMyyyy");
-				// Builds ddMMyyyyHHmm from the picker date and the raw hour and minute text. The
-				// hour and minute are neither padded nor checked, so "8" instead of "08" gives 11
-				// characters.
-				requestMessage.PlanningParameters.StartTime = startDate + txtHour.Text + txtMinute.Text;
+				// Builds ddMMyyyyHHmm from the picker date and the hour and minute boxes. Each is
+				// written with two digits, so "8" gives "08"; text that is not a number stops the
+				// send with an error.
+				requestMessage.PlanningParameters.StartTime = startDate + Convert.ToInt32(txtHour.Text).ToString("00") + Convert.ToInt32(txtMinute.Text).ToString("00");
 
 				requestMessage.PlanningParameters.RunTime = new RunTimeType();
 				// The seconds box is sent as typed. The hours box changes it only through its
@@ -169,7 +170,7 @@ namespace NeoTestAdminConsole
 				requestMessage.PlanningParameters.DetailedScheduleDuration.value = lblScheduleDuration.Text;
 				// --- END planning parameters ---
 
-				MessageQueue msgQ = new MessageQueue(requestQueuePath);
+				msgQ = new MessageQueue(requestQueuePath);
 				// The constructor wraps the object for the default XML formatter.
 				System.Messaging.Message msg = new System.Messaging.Message(requestMessage);
 				msg.Label = "NEO Test Admin Console - Request Message";
@@ -184,6 +185,12 @@ namespace NeoTestAdminConsole
 			{
 				MessageBox.Show(string.Format("Error sending message to queue: {0}", ex.ToString()));
 				lblMessage.Text = "Message could not be sent to the Request Queue";
+			}
+			finally
+			{
+				// Closes the queue even when Send throws.
+				if (msgQ != null)
+					msgQ.Close();
 			}
 
 			Cursor = Cursors.Arrow;
@@ -786,6 +793,7 @@ namespace NeoTestAdminConsole
 				// without a backslash is kept whole.
 				txtFileName.Text = openFileDialog1.FileName.Substring(openFileDialog1.FileName.LastIndexOf("\\") + 1);
 			}
+			openFileDialog1.Dispose();
 		}
 		private void CalculateMaxRunTimeSeconds()
 		{

@@ -172,6 +172,8 @@ namespace NeoTestAdminConsole
 					// Handle Message Queuing exceptions
 					if(mqEx.MessageQueueErrorCode == MessageQueueErrorCode.IOTimeout)
 						MessageBox.Show(string.Format("This message could not be found in Request Journal Queue."));
+					else
+						MessageBox.Show(string.Format("Error in reading message: {0}", mqEx.ToString()));
 				}
 				catch(Exception ex)
 				{

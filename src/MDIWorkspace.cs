@@ -178,6 +178,7 @@ namespace NeoTestAdminConsole
       // The node text is the queue name. The handlers that pick a viewer or prefill a correlation
       // ID compare the selected node's Text against the *QueueName fields.
       TreeNode tnNew=new TreeNode(queueData.QueueName);
+      tnNew.Name=queueData.QueueName;
 			switch(queueStatus)
 			{
         case Common.QueueStatus.Normal:
@@ -365,7 +366,7 @@ namespace NeoTestAdminConsole
           status=que.CanRead;
         if(testWriteAccess)
           status=status&&(que.CanWrite);
-        que=null;
+        que.Close();
         if(status)
           return Common.QueueStatus.Normal;
         else
@@ -373,14 +374,15 @@ namespace NeoTestAdminConsole
       }
       catch
       {
-        que=null;
+        if(que!=null) que.Close();
         return Common.QueueStatus.Unknown;
       }
     }
 
     private void DeleteMessage()
     {
-      if(tvwQueues.SelectedNode==null)
+      // A queue that is not created or not accessible has no path in its tag and counts as none.
+      if(tvwQueues.SelectedNode==null || tvwQueues.SelectedNode.Tag==null)
         MessageBox.Show("Please select a queue from the queue list first, then select the message to delete from the message list.","Message not selected",MessageBoxButtons.OK,MessageBoxIcon.Warning);
       else
       {
@@ -653,10 +655,14 @@ namespace NeoTestAdminConsole
           {
             selectedNodeTag=previousSelectedNode.Tag.ToString();
           }
+          // ShowWarnings clears the list, so the queue warnings of the rebuild are not added twice.
+          ShowWarnings();
           BuildQueueTree();
           if(selectedNodeTag!=null && !selectedNodeTag.Equals("root"))
           {
-            tvwQueues.SelectedNode=previousSelectedNode;
+            // The rebuild made new nodes, so the node is found again by its name.
+            TreeNode[] rebuiltNodes=tvwQueues.Nodes.Find(previousSelectedNode.Text,true);
+            if(rebuiltNodes.Length>0) tvwQueues.SelectedNode=rebuiltNodes[0];
             GetQueueMessages(selectedNodeTag);
           }
           break;
@@ -815,7 +821,18 @@ namespace NeoTestAdminConsole
       // returns the list and rethrows any exception the file reading raised. The controls are then
       // updated through the form's BeginInvoke, which marshals the call onto the UI thread.
       GetLogMessagesDelegate getLogMessagesDelegate=(GetLogMessagesDelegate)((System.Runtime.Remoting.Messaging.AsyncResult)ar).AsyncDelegate;
-      ArrayList logMessages=getLogMessagesDelegate.EndInvoke(ar);
+      ArrayList logMessages;
+      try
+      {
+        logMessages=getLogMessagesDelegate.EndInvoke(ar);
+      }
+      catch(Exception ex)
+      {
+        // An exception left on this thread would end the application, so a log file that cannot
+        // be read is reported on the UI thread and the list keeps its rows.
+        this.BeginInvoke(new ShowMessageDelegate(MessageBox.Show),new object[]{string.Format("Error in reading log messages : {0}", ex.Message)});
+        return;
+      }
       GetLogMessagesUIUpdateDelegate updateDelegate=new GetLogMessagesUIUpdateDelegate(GetLogMessagesUIUpdate);
       this.BeginInvoke(updateDelegate,new object[]{logMessages});
     }
@@ -1377,10 +1394,11 @@ namespace NeoTestAdminConsole
 		#endregion		
 
     /// <summary>
-    /// These signatures must match GetLogMessages and GetLogMessagesUIUpdate for the BeginInvoke
-    /// calls to bind.
+    /// These signatures must match GetLogMessages, GetLogMessagesUIUpdate and MessageBox.Show for
+    /// the BeginInvoke calls to bind.
     /// </summary>
     private delegate ArrayList GetLogMessagesDelegate(string[] logFiles);
     private delegate void GetLogMessagesUIUpdateDelegate(ArrayList logFileItems);
+    private delegate DialogResult ShowMessageDelegate(string text);
     }
 }

@@ -123,6 +123,30 @@ namespace NeoTestAdminConsole.Tests
 			}
 		}
 
+		[Fact]
+		public void ALogFileThatCannotBeReadIsReported()
+		{
+			using(TestEnvironment environment = new TestEnvironment())
+			{
+				WriteLog(environment.LogPath, "PlanningRequestProcessor", "2026-12-01 09:00|Information|Plan request received");
+				// The running service holds its log locked for writing.
+				using(new FileStream(Path.Combine(environment.LogPath, "PlanningRequestProcessor.log"), FileMode.Open, FileAccess.Write, FileShare.None))
+				{
+					MDIWorkspace main = null;
+					string message = Assert.Single(Ui.Run(delegate
+					{
+						main = Start(0);
+						DateTime giveUp = DateTime.Now.AddSeconds(3);
+						while(DateTime.Now < giveUp)
+							Application.DoEvents();
+					}));
+					Assert.StartsWith("Error in reading log messages : ", message);
+					Assert.Empty(((ListView)Ui.Field(main, "lvwNeoLogMessage")).Items);
+					main.Close();
+				}
+			}
+		}
+
 		internal static void Select(MDIWorkspace main, string queueName, int messageIndex)
 		{
 			((TreeView)Ui.Field(main, "tvwQueues")).SelectedNode = Node(main, queueName);
@@ -164,6 +188,8 @@ namespace NeoTestAdminConsole.Tests
 			{
 				MDIWorkspace main = Start(0);
 				Assert.Equal(Color.Gray, Node(main, "NeoInfoQueue").ForeColor);
+				Select(main, "NeoInfoQueue", -1);
+				Assert.Equal(new string[] { "Please select a queue from the queue list first, then select the message to delete from the message list." }, Ui.Run(delegate { Toolbar(main, "tbbDeleteMsg"); }).ToArray());
 				MessageQueue.Create(@".\Private$\NeoInfoQueue");
 				Toolbar(main, "tbbRefreshQueues");
 				Assert.Equal(Color.Blue, Node(main, "NeoInfoQueue").ForeColor);

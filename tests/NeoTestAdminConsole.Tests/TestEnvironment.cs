@@ -131,6 +131,14 @@ namespace NeoTestAdminConsole.Tests
 					form.Close();
 				}
 			};
+			// An exception that a form's event handler lets out goes to the message loop, which
+			// would show it in a dialog of its own; it fails the call instead.
+			System.Threading.ThreadExceptionEventHandler unhandled = delegate(object sender, System.Threading.ThreadExceptionEventArgs e)
+			{
+				if(failure == null)
+					failure = e.Exception;
+			};
+			Application.ThreadException += unhandled;
 			timer.Start();
 			try
 			{
@@ -141,6 +149,7 @@ namespace NeoTestAdminConsole.Tests
 				runLevel--;
 				timer.Stop();
 				timer.Dispose();
+				Application.ThreadException -= unhandled;
 			}
 			if(failure != null)
 				throw new Exception("A dialog check failed", failure);
