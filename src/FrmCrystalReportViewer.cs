@@ -72,6 +72,8 @@ namespace NeoTestAdminConsole
 			{
 				this.ShowCrystalReport(null);
 				this.ShowDialog();
+				// The report is released once the dialog is closed.
+				((ReportDocument)rptViewer.ReportSource).Close();
 			}
 			catch (Exception ex)
 			{
@@ -94,6 +96,8 @@ namespace NeoTestAdminConsole
 			{
 				this.ShowCrystalReport(subReportNames);
 				this.ShowDialog();
+				// The report is released once the dialog is closed.
+				((ReportDocument)rptViewer.ReportSource).Close();
 			}
 			catch (Exception ex)
 			{
@@ -200,13 +204,13 @@ namespace NeoTestAdminConsole
 		#endregion
 
 		/// <summary>
-		/// Width and Height are the outer form size, border included. With the viewer's Top of 8, a
-		/// form 560 high gives a viewer 552 high.
+		/// The client size leaves out the border and title bar. With the viewer's Top of 8, a client
+		/// area 530 high gives a viewer 522 high.
 		/// </summary>
 		private void FrmCrystalReportViewer_Resize(object sender, System.EventArgs e)
 		{
-			rptViewer.Width		= Width;
-			rptViewer.Height	= Height - rptViewer.Top;
+			rptViewer.Width		= ClientSize.Width;
+			rptViewer.Height	= ClientSize.Height - rptViewer.Top;
 		}
 	}
 }

@@ -128,12 +128,12 @@ namespace NeoTestAdminConsole
 
                 dgPlanAlerts.DataSource = dsPlanAlerts.Tables[1].DefaultView;
             }
-			catch(Exception ex) 
+			catch(Exception) 
 			{
 				
-                // A failure here is only shown to the user, and ShowMe still goes on to
-                // BuildGridStyle.
-                MessageBox.Show("Error occured while trying to display Plan Alert Data. Error:" + ex.ToString());
+                // ShowMe shows the failure and closes the form, so BuildGridStyle never meets an
+                // unbound grid.
+                throw;
 			}
 		}
 
@@ -444,7 +444,7 @@ namespace NeoTestAdminConsole
 				StringBuilder tmpFilterString = new StringBuilder();
 				
                 if ( !this.txtMaterialId.Text.Trim().Equals( string.Empty ) )
-					tmpFilterString.Append( "MaterialID='" + this.txtMaterialId.Text.Replace( "'", "''" ) + "' and " );
+					tmpFilterString.Append( "MaterialID='" + this.txtMaterialId.Text.Trim().Replace( "'", "''" ) + "' and " );
                 if (this.cmbAlertType.SelectedItem != null && !this.cmbAlertType.SelectedItem.ToString().Equals(string.Empty))
                 {
                     tmpFilterString.Append("AlertType='");
@@ -458,11 +458,12 @@ namespace NeoTestAdminConsole
                     tmpFilterString.Append("' and ");
                 }
                 // Date literals in a RowFilter are read as month/day/year whatever the culture, so
-                // this format differs from the day-first pickers and grid on purpose.
-                tmpFilterString.Append(string.Format("ViolationTime >= #{0}# and ", this.dateTimePickerMin.Value.ToString("MM/dd/yyyy")));
+                // this format differs from the day-first pickers and grid on purpose. The invariant
+                // culture keeps "/" from becoming the culture's date separator.
+                tmpFilterString.Append(string.Format("ViolationTime >= #{0}# and ", this.dateTimePickerMin.Value.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture)));
                 // Adding one day with a strict less-than includes the whole last day: a maximum of
                 // 31/12 becomes ViolationTime < #01/01# of the next year.
-                tmpFilterString.Append(string.Format("ViolationTime < #{0}#", this.dateTimePickerMax.Value.AddDays(1).ToString("MM/dd/yyyy")));
+                tmpFilterString.Append(string.Format("ViolationTime < #{0}#", this.dateTimePickerMax.Value.AddDays(1).ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture)));
 						
 				if ( tmpFilterString.ToString().EndsWith( " and " ) )
 					tmpFilterString.Remove( tmpFilterString.Length - 4, 4 );

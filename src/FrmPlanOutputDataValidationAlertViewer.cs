@@ -79,8 +79,7 @@ namespace NeoTestAdminConsole
 
 			try
 			{
-				// BindGrid reports its own errors, so this catch sees failures from BuildGridStyle
-				// and Show.
+				// This catch reports failures from BindGrid, BuildGridStyle and Show.
 				BindGrid(outputFilePath);
 				BuildGridStyle();
 				this.Show();
@@ -106,9 +105,11 @@ namespace NeoTestAdminConsole
 				// grid style use the same index.
 				dgDataValidationAlerts.DataSource = dsDataIntegrityAlerts.Tables[1].DefaultView;
 			}
-			catch(Exception exc)
+			catch(Exception)
 			{
-				MessageBox.Show("Error occured while trying to display Plan Data Integrity Alert Data. Error:" + exc.ToString());
+				// ShowMe shows the failure and closes the form, so BuildGridStyle never meets an
+				// unbound grid.
+				throw;
 			}
 		}
 

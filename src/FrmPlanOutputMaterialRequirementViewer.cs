@@ -471,7 +471,7 @@ namespace NeoTestAdminConsole
 				// Text that is blank after trimming adds no condition. Single quotes are doubled
 				// so that an id containing ' stays inside the filter string literal.
 				if (!this.txtMaterialId.Text.Trim().Equals(String.Empty))
-					rowFilter.Append("MaterialId='" + this.txtMaterialId.Text.Replace("'", "''") + "' and ");
+					rowFilter.Append("MaterialId='" + this.txtMaterialId.Text.Trim().Replace("'", "''") + "' and ");
 
 				if (! this.txtSupplierId.Text.Trim().Equals (String.Empty))
 				{
@@ -481,14 +481,15 @@ namespace NeoTestAdminConsole
 				}
 
 				// DataView filter literals between # are read as month/day/year whatever the
-				// DataSet locale is, so the pickers' dd/MM display format cannot be reused here.
-				rowFilter.Append(String.Format(@"ReqDate >= #{0}# and ", dtpickerRequiredDateMin.Value.ToString("MM/dd/yyyy")));
-				rowFilter.Append(String.Format(@"ReqDate <= #{0}# and ", dtpickerRequiredDateMax.Value.ToString("MM/dd/yyyy")));
-				rowFilter.Append(String.Format(@"ReqOrderDate >= #{0}# and ", dtpickerRequiredOrderDateMin.Value.ToString("MM/dd/yyyy")));
-				// The upper order-date bound is moved one day on and compared with a strict
+				// DataSet locale is, so the pickers' dd/MM display format cannot be reused here. The
+				// invariant culture keeps "/" from becoming the culture's date separator.
+				rowFilter.Append(String.Format(@"ReqDate >= #{0}# and ", dtpickerRequiredDateMin.Value.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture)));
+				rowFilter.Append(String.Format(@"ReqDate < #{0}# and ", dtpickerRequiredDateMax.Value.AddDays(1).ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture)));
+				rowFilter.Append(String.Format(@"ReqOrderDate >= #{0}# and ", dtpickerRequiredOrderDateMin.Value.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture)));
+				// Each upper date bound is moved one day on and compared with a strict
 				// less-than, so the whole chosen day is included. For example, a maximum of 31/12
 				// becomes "< 01/01" of the next year, which keeps a row at 31/12 15:00.
-				rowFilter.Append(String.Format(@"ReqOrderDate < #{0}#", dtpickerRequiredOrderDateMax.Value.AddDays(1).ToString("MM/dd/yyyy")));
+				rowFilter.Append(String.Format(@"ReqOrderDate < #{0}#", dtpickerRequiredOrderDateMax.Value.AddDays(1).ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture)));
 
 				if (rowFilter.ToString().EndsWith(" and "))
 					rowFilter.Remove(rowFilter.Length-4, 4);

@@ -110,21 +110,21 @@ namespace NeoTestAdminConsole
 			System.Data.DataTable dtPerformanceMeasures = dsPerformanceMeasures.Tables["Performance"];
 
 			dgPerformanceMeasures.DataSource = dtPerformanceMeasures.DefaultView;
-			//Aggregates
+			//Aggregates; over a table without rows each one is DBNull
 			object objMin=dtPerformanceMeasures.Compute("Min(UtilizationRate)",String.Empty);
 			object objMax=dtPerformanceMeasures.Compute("Max(UtilizationRate)",String.Empty);
 			object objAvg=dtPerformanceMeasures.Compute("Avg(UtilizationRate)",String.Empty);
 			object objAvgSetup=dtPerformanceMeasures.Compute("Avg(SetupTime)",String.Empty);
 			object objTotalSetup=dtPerformanceMeasures.Compute("Sum(SetupTime)",String.Empty);
-			if(objAvg!=null)
+			if(objAvg!=DBNull.Value)
 				this.lblAvgUtilRate.Text=Math.Round((decimal)objAvg,2).ToString();
-			if(objMax!=null)
+			if(objMax!=DBNull.Value)
 				this.lblMaxUtilRate.Text=((decimal)objMax).ToString();
-			if(objMin!=null)
+			if(objMin!=DBNull.Value)
 				this.lblMinUtilRate.Text=((decimal)objMin).ToString();
-			if(objTotalSetup!=null)
+			if(objTotalSetup!=DBNull.Value)
 				this.lblTotalSetupTime.Text=objTotalSetup.ToString();
-			if(objAvgSetup!=null)
+			if(objAvgSetup!=DBNull.Value)
 				this.lblAvgSetupTime.Text=Math.Round(Convert.ToDecimal(objAvgSetup),2).ToString();
 		}
 

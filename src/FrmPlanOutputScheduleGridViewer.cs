@@ -719,13 +719,13 @@ namespace NeoTestAdminConsole
                 // A box that is empty or holds only spaces adds no clause. Single quotes are
                 // doubled so the typed value stays inside the quoted literal.
                 if (!txtMachineId.Text.Trim().Equals(string.Empty))
-                    filter.Append("MachineId='" + txtMachineId.Text.Replace("'", "''") + "' and ");    
+                    filter.Append("MachineId='" + txtMachineId.Text.Trim().Replace("'", "''") + "' and ");    
         
                 if (!txtMaterialId.Text.Trim().Equals(string.Empty))
-                    filter.Append("MaterialId='" + txtMaterialId.Text.Replace("'", "''") + "' and ");    
+                    filter.Append("MaterialId='" + txtMaterialId.Text.Trim().Replace("'", "''") + "' and ");    
         
                 if (!txtOperationId.Text.Trim().Equals(string.Empty))
-                    filter.Append("OpId='" + txtOperationId.Text.Replace("'", "''") + "' and ");    
+                    filter.Append("OpId='" + txtOperationId.Text.Trim().Replace("'", "''") + "' and ");    
         
                 if (!txtCustomerId.Text.Trim().Equals(string.Empty))
                     filter.Append("CustomerId='" + txtCustomerId.Text.Trim().Replace("'", "''") + "' and ");
@@ -736,13 +736,15 @@ namespace NeoTestAdminConsole
                 if (!txtWorkOrderId.Text.Trim().Equals(string.Empty))
                     filter.Append("WorkOrderID='" + txtWorkOrderId.Text.Trim().Replace("'", "''") + "' and ");
 
-                // Dates in a DataView filter go between # signs. The two date clauses are always
-                // added, even when every text box is empty, so the filter is never empty here.
-                filter.Append(string.Format("OpStartTime >= #{0}# and ", dateTimePickerMin.Value.ToString("MM/dd/yyyy")));
+                // Dates in a DataView filter go between # signs, read as month/day/year; the
+                // invariant culture keeps "/" from becoming the culture's date separator. The two
+                // date clauses are always added, even when every text box is empty, so the filter
+                // is never empty here.
+                filter.Append(string.Format("OpStartTime >= #{0}# and ", dateTimePickerMin.Value.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture)));
                 // Adding a day and using < makes the whole last day count. For example, a maximum
                 // of 31-12 gives "OpEndTime < #01/01/...#" for the following year, so an operation
                 // ending at 23:59 on the 31st still matches.
-                filter.Append(string.Format("OpEndTime < #{0}#", dateTimePickerMax.Value.AddDays(1).ToString("MM/dd/yyyy")));
+                filter.Append(string.Format("OpEndTime < #{0}#", dateTimePickerMax.Value.AddDays(1).ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture)));
 
                 if (filter.ToString().EndsWith(" and "))
                     filter.Remove(filter.Length - 4, 4);

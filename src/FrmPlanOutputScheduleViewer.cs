@@ -923,7 +923,14 @@ namespace NeoTestAdminConsole
 		}
 		private void cboBaseColumn_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
-			DrawChart();
+			try
+			{
+				DrawChart();
+			}
+			catch(Exception exp)
+			{
+				MessageBox.Show("Error occured while trying to create chart from Schedule Data. Error:"+exp.ToString());
+			}
 		}
 
 		private void btnScheduleGrid_Click(object sender, System.EventArgs e)
@@ -956,7 +963,7 @@ namespace NeoTestAdminConsole
 			}
 			catch(Exception exp)
 			{
-				MessageBox.Show("An error occurred while printing",exp.ToString());
+				MessageBox.Show(exp.ToString(),"An error occurred while printing");
 			}
 		}
 
@@ -1098,7 +1105,7 @@ namespace NeoTestAdminConsole
 						| e.Resolution == NonLinearTime.TimeResolution.Year))) 
 						//Calculating String for Holidays (shown as red text) 
 					{
-						e.Brush = new SolidBrush(Color.Red); 
+						e.Brush = Brushes.Red; 
 						e.ContinueDraw = true; //Use the same logic for text size, drawing position etc, 
 						//only the Brush for drawing is changed 
 					} 

@@ -391,7 +391,7 @@ namespace NeoTestAdminConsole
 				StringBuilder sb = new StringBuilder();
 
 				// Single quotes are doubled so they stay inside the RowFilter string literal.
-				if (!txtMaterialId.Text.Trim().Equals(string.Empty)) sb.Append("MaterialId='" + txtMaterialId.Text.Replace("'", "''") + "' and ");
+				if (!txtMaterialId.Text.Trim().Equals(string.Empty)) sb.Append("MaterialId='" + txtMaterialId.Text.Trim().Replace("'", "''") + "' and ");
 				if (!txtCustomerId.Text.Trim().Equals(string.Empty))
 				{
 					sb.Append("CustomerId='");

@@ -409,7 +409,7 @@ namespace NeoTestAdminConsole
 				StringBuilder criteriaBuilder = new StringBuilder();
 
 				if (!txtMaterialId.Text.Trim().Equals(string.Empty))
-					criteriaBuilder.Append("MaterialID='" + txtMaterialId.Text.Replace("'", "''") + "' and ");
+					criteriaBuilder.Append("MaterialID='" + txtMaterialId.Text.Trim().Replace("'", "''") + "' and ");
 
 				if (!txtQuantityMin.Text.Trim().Equals(string.Empty))
 				{

@@ -55,6 +55,15 @@ namespace CrystalDecisions.CrystalReports.Engine
 			this.dataSource = dataSet;
 		}
 
+		/// <summary>
+		/// Releases the report's subreports and data set.
+		/// </summary>
+		public void Close()
+		{
+			this.subreports.Clear();
+			this.dataSource = null;
+		}
+
 		public DataDefinition DataDefinition
 		{
 			get { return this.dataDefinition; }

@@ -1,6 +1,8 @@
 using System;
 using System.Data;
+using System.Globalization;
 using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 using MideVio.Neo.SharedLibrary;
 using Xunit;
@@ -17,8 +19,13 @@ namespace NeoTestAdminConsole.Tests
 		/// </summary>
 		internal static void ShowView(string radioButton, Action<Form> check)
 		{
+			ShowView(radioButton, File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SamplePlan.K2N")), check);
+		}
+
+		internal static void ShowView(string radioButton, string plan, Action<Form> check)
+		{
 			string outputFile = Path.Combine(ProcessorConfigurationView.GetProcessorSettings().XmlDataDestinationPath, RequestId.Replace("\\", "#") + ".K2N");
-			File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SamplePlan.K2N"), outputFile);
+			File.WriteAllText(outputFile, plan);
 			bool checkedView = false;
 			Ui.Run(delegate { new FrmPlanOutputViewer().ShowWithFileSelection(); }, delegate(Form viewer)
 			{
@@ -29,6 +36,43 @@ namespace NeoTestAdminConsole.Tests
 				checkedView = true;
 			});
 			Assert.True(checkedView);
+		}
+
+		/// <summary>
+		/// Puts an output file holding the text into XmlDataDestinationPath, shows the view the radio
+		/// button names on it, checks whether the view is left on screen and returns the message
+		/// boxes shown.
+		/// </summary>
+		internal static string[] ShowFile(string radioButton, string text, bool shown)
+		{
+			File.WriteAllText(Path.Combine(ProcessorConfigurationView.GetProcessorSettings().XmlDataDestinationPath, "Plan.K2N"), text);
+			string[] messages = null;
+			Ui.Run(delegate { new FrmPlanOutputViewer().ShowWithFileSelection(); }, delegate(Form viewer)
+			{
+				((ComboBox)Ui.Field(viewer, "cmbMessageId")).SelectedIndex = 0;
+				((RadioButton)Ui.Field(viewer, radioButton)).Checked = true;
+				messages = Ui.Run(delegate { Ui.Click(viewer, "btnShowPlanOutput_Click"); }).ToArray();
+				Assert.Equal(shown, Array.Exists(viewer.MdiChildren, delegate(Form child) { return child.Visible; }));
+			});
+			return messages;
+		}
+
+		/// <summary>
+		/// Runs the action under a culture whose calendar is not the Gregorian one: its year 2569
+		/// is 2026.
+		/// </summary>
+		internal static void InThaiCulture(Action action)
+		{
+			CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+			Thread.CurrentThread.CurrentCulture = new CultureInfo("th-TH");
+			try
+			{
+				action();
+			}
+			finally
+			{
+				Thread.CurrentThread.CurrentCulture = culture;
+			}
 		}
 
 		internal static int Rows(Form view, string gridName)
@@ -55,6 +99,8 @@ namespace NeoTestAdminConsole.Tests
 					((ComboBox)Ui.Field(view, "cmbAlertType")).SelectedItem = "Material";
 					Ui.Click(view, "btnQuery_Click");
 					Assert.Equal(1, Rows(view, "dgPlanAlerts"));
+					InThaiCulture(delegate { Ui.Click(view, "btnQuery_Click"); });
+					Assert.Equal(1, Rows(view, "dgPlanAlerts"));
 					((CheckBox)Ui.Field(view, "cbNoFilter")).Checked = true;
 					Ui.Click(view, "btnQuery_Click");
 					Assert.Equal(5, Rows(view, "dgPlanAlerts"));
@@ -77,6 +123,10 @@ namespace NeoTestAdminConsole.Tests
 					((TextBox)Ui.Field(view, "txtSupplierId")).Text = "SUP-03";
 					Ui.Click(view, "btnQuery_Click");
 					Assert.Equal(3, Rows(view, "dgMaterialRequirements"));
+					// The whole last day counts: MAT-100 is required at 06:00 on the 6th.
+					((DateTimePicker)Ui.Field(view, "dtpickerRequiredDateMax")).Value = new DateTime(2026, 3, 6);
+					InThaiCulture(delegate { Ui.Click(view, "btnQuery_Click"); });
+					Assert.Equal(1, Rows(view, "dgMaterialRequirements"));
 				});
 			}
 		}
@@ -111,6 +161,15 @@ namespace NeoTestAdminConsole.Tests
 					Ui.Click(view, "txtNumberOfPlanDays_Leave");
 					Assert.Equal("2250", Ui.Text(view, "lblAvgDailySetupTime"));
 				});
+			}
+		}
+
+		[Fact]
+		public void PerformanceOfAPlanWithoutMachinesIsShownEmpty()
+		{
+			using(new TestEnvironment())
+			{
+				Assert.Empty(ShowFile("rdoPerformance", "<NeoDataFile><PerformanceMeasures /></NeoDataFile>", true));
 			}
 		}
 
@@ -161,6 +220,20 @@ namespace NeoTestAdminConsole.Tests
 					Assert.Contains("pRequestMessageID = " + RequestId, shown);
 					Assert.Contains("MAT-120 falls 35.25 units below its minimum stock", shown);
 				});
+			}
+		}
+
+		[Fact]
+		public void AnUnreadableFileIsReportedOnceAndNoViewIsShown()
+		{
+			using(new TestEnvironment())
+			{
+				foreach(string radioButton in new string[] { "rdoAlerts", "rdoDataIntegrityAlerts", "rdoSchedule" })
+				{
+					string message = Assert.Single(ShowFile(radioButton, "<NeoDataFile><PlanAlerts>", false));
+					Assert.StartsWith("Error occured while trying to ", message);
+					Assert.Contains("XmlException", message);
+				}
 			}
 		}
 

@@ -63,6 +63,20 @@ namespace NeoTestAdminConsole.Tests
 		}
 
 		[Fact]
+		public void AScheduleWithoutTheChosenBaseColumnIsReported()
+		{
+			using(new TestEnvironment())
+			{
+				string plan = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SamplePlan.K2N")).Replace(" CustomerId=\"C-03\"", "");
+				PlanOutputViewerTests.ShowView("rdoSchedule", plan, delegate(Form view)
+				{
+					string message = Assert.Single(Ui.Run(delegate { ((ComboBox)Ui.Field(view, "cboBaseColumn")).SelectedItem = "CustomerId"; }));
+					Assert.StartsWith("Error occured while trying to create chart from Schedule Data. Error:System.NullReferenceException", message);
+				});
+			}
+		}
+
+		[Fact]
 		public void ZoomAndPanMoveTheSpan()
 		{
 			using(new TestEnvironment())
@@ -127,6 +141,8 @@ namespace NeoTestAdminConsole.Tests
 						((DateTimePicker)Ui.Field(grid, "dateTimePickerMax")).Value = new DateTime(2026, 3, 31);
 						((TextBox)Ui.Field(grid, "txtMachineId")).Text = "M-02";
 						Ui.Click(grid, "btnQuery_Click");
+						Assert.Equal(1, PlanOutputViewerTests.Rows(grid, "dgSchedule"));
+						PlanOutputViewerTests.InThaiCulture(delegate { Ui.Click(grid, "btnQuery_Click"); });
 						Assert.Equal(1, PlanOutputViewerTests.Rows(grid, "dgSchedule"));
 						((CheckBox)Ui.Field(grid, "cbNoFilter")).Checked = true;
 						Ui.Click(grid, "btnQuery_Click");
