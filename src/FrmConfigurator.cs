@@ -2188,11 +2188,13 @@ namespace NeoTestAdminConsole
 
 		private int GetNumberOfCpusOnMachine()
 		{
-			// The upper bound for the CPU field is the number of Win32_Processor instances WMI
-			// returns.
+			// The upper bound for the CPU field is the number of cores over all Win32_Processor
+			// instances WMI returns; each instance is one processor socket.
 			ManagementClass management = new ManagementClass("Win32_Processor");
 	
-			int numCPUCores = management.GetInstances().Count;
+			int numCPUCores = 0;
+			foreach (ManagementObject mo in management.GetInstances())
+				numCPUCores += Convert.ToInt32(mo.Properties["NumberOfCores"].Value);
 
 			management.Dispose();
 
@@ -2214,6 +2216,8 @@ namespace NeoTestAdminConsole
 				result = Convert.ToInt32(Convert.ToInt64(mo.Properties["TotalVisibleMemorySize"].Value) / 1024);
 				break;
 			}
+			managementCol.Dispose();
+			management.Dispose();
 			
 			return result;
 		}
@@ -2268,7 +2272,7 @@ namespace NeoTestAdminConsole
 				double integralityVal = GetDoubleValue(txtCplexIntegralityTolerance.Text);
 				// The range is inclusive, so 0 and 0.5 pass and 0.51 fails.
 				if (integralityVal < 0 || integralityVal > 0.5)
-					validationResult.Append(string.Format(mustBeBetweenValuesMsg, 0, 0.5, lblCplexIntegralityToleranceDescription.Text));																
+					validationResult.Append(string.Format(mustBeBetweenValuesMsg, 0, 0.5, lblCplexIntegralityTolerance.Text));																
 			}
 
 			if (!IsInteger(txtCplexMaxMemoryLimit.Text))

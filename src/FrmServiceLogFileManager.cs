@@ -365,9 +365,11 @@ namespace NeoTestAdminConsole
 			}
 			finally
 			{
-				// This runs whether or not creating the folder succeeded.
+				// This runs whether or not creating the folder succeeded; the archive list only
+				// when the folder is there.
 				this.RefreshLogFileList();
-				this.RefreshArchiveList();
+				if (Directory.Exists(archiveDirectoryFullName))
+					this.RefreshArchiveList();
 			}
 		}
 

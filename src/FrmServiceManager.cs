@@ -285,7 +285,7 @@ namespace NeoTestAdminConsole
 			catch{}
 
 			// release resources
-			service = null;
+			service.Dispose();
 		}
 
 		/// <summary>
@@ -295,14 +295,19 @@ namespace NeoTestAdminConsole
 		{	
 			if(this.lvwServices.SelectedItems != null && this.lvwServices.SelectedItems.Count > 0)
 			{		
+				ServiceController service = null;
 				try
 				{
 					// Start the selected service	
 					string serviceName = this.lvwServices.SelectedItems[0].SubItems[0].Text;				
-					ServiceController service = new ServiceController(serviceName);	
+					service = new ServiceController(serviceName);	
 					// Change cursor
 					this.Cursor = Cursors.WaitCursor;
-					service.Start();
+					// A paused service is already started and is resumed instead.
+					if(service.Status == ServiceControllerStatus.Paused)
+						service.Continue();
+					else
+						service.Start();
 					// WaitForStatus throws if the service is not running after 30 seconds. The
 					// catch below then shows the error, and the list is not refreshed.
 					service.WaitForStatus(ServiceControllerStatus.Running, new TimeSpan(0,0,30));
@@ -310,8 +315,6 @@ namespace NeoTestAdminConsole
 					// buttons are disabled afterwards.
 					this.RefreshServiceList();
 					this.lblMessage.Text = string.Format("Service {0} has been started.", serviceName);
-					// Free resources
-					service = null;
 					// Inform the workspace if there are any warnings
 					MDIWorkspace mdiWorkspace = this.Owner as MDIWorkspace;
 					if(mdiWorkspace != null)
@@ -325,9 +328,11 @@ namespace NeoTestAdminConsole
 				}
 				finally
 				{
-					// Runs in finally so the cursor comes back even when the start fails or times
-					// out.
+					// Runs in finally so the cursor comes back and the service is released even when
+					// the start fails or times out.
 					this.Cursor = Cursors.Default;
+					if(service != null)
+						service.Dispose();
 				}
 			}
 			else
@@ -341,11 +346,12 @@ namespace NeoTestAdminConsole
 		{
 			if(this.lvwServices.SelectedItems != null && this.lvwServices.SelectedItems.Count > 0)
 			{	
+				ServiceController service = null;
 				try
 				{
 					// Stop the selected service
 					string serviceName = this.lvwServices.SelectedItems[0].SubItems[0].Text;			
-					ServiceController service = new ServiceController(serviceName);			
+					service = new ServiceController(serviceName);			
 					// Check that the service can be stopped
 					if(service.CanStop)
 					{
@@ -358,8 +364,6 @@ namespace NeoTestAdminConsole
 						service.WaitForStatus(ServiceControllerStatus.Stopped, new TimeSpan(0,0,30));
 						this.RefreshServiceList();
 						this.lblMessage.Text = string.Format("Service {0} has been stopped.", serviceName);
-						// Free resources
-						service = null;
 						// Inform the workspace if there are any warnings
 						MDIWorkspace mdiWorkspace = this.Owner as MDIWorkspace;
 						if(mdiWorkspace != null)
@@ -367,8 +371,6 @@ namespace NeoTestAdminConsole
 						// Disable the start/stop buttons for one selected service
 						this.tbbStart.Enabled = this.tbbStop.Enabled = false;
 					}
-					// Free resources
-					service = null;
 				}
 				catch(Exception ex)
 				{
@@ -377,6 +379,9 @@ namespace NeoTestAdminConsole
 				finally
 				{
 					this.Cursor = Cursors.Default;
+					// Free resources
+					if(service != null)
+						service.Dispose();
 				}
 			}
 			else

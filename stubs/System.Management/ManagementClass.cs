@@ -1,6 +1,7 @@
 // Stand-in for Windows Management Instrumentation (System.Management), which Mono lacks here.
-// Answers the two classes the console asks for from this machine: Win32_Processor (one instance
-// per processor) and Win32_OperatingSystem (TotalVisibleMemorySize in kilobytes, from /proc/meminfo).
+// Answers the two classes the console asks for from this machine: Win32_Processor (the machine as
+// one processor socket, NumberOfCores its processor count) and Win32_OperatingSystem
+// (TotalVisibleMemorySize in kilobytes, from /proc/meminfo).
 using System;
 using System.Collections;
 using System.IO;
@@ -21,8 +22,9 @@ namespace System.Management
 			ArrayList instances = new ArrayList();
 			if(className == "Win32_Processor")
 			{
-				for(int i = 0; i < Environment.ProcessorCount; i++)
-					instances.Add(new ManagementObject());
+				ManagementObject processor = new ManagementObject();
+				processor.Properties.Add("NumberOfCores", (uint)Environment.ProcessorCount);
+				instances.Add(processor);
 			}
 			else if(className == "Win32_OperatingSystem")
 			{
@@ -51,7 +53,7 @@ namespace System.Management
 		}
 	}
 
-	public class ManagementObjectCollection : IEnumerable
+	public class ManagementObjectCollection : IEnumerable, IDisposable
 	{
 		private ArrayList instances;
 
@@ -68,6 +70,10 @@ namespace System.Management
 		public IEnumerator GetEnumerator()
 		{
 			return instances.GetEnumerator();
+		}
+
+		public void Dispose()
+		{
 		}
 	}
 

@@ -1,7 +1,8 @@
 // Stand-in for the Windows service control manager (System.ServiceProcess), which Mono lacks here.
 // A service is installed when the store folder holds a file named after it; the file holds the
 // service's status. The folder is NEO_SERVICE_STORE, else "NeoTestAdminConsole/Services" under the
-// user's local application data. Nothing runs: Start and Stop only change the recorded status.
+// user's local application data. Nothing runs: Start, Continue and Stop only change the recorded
+// status.
 using System;
 using System.ComponentModel;
 using System.IO;
@@ -63,8 +64,15 @@ namespace System.ServiceProcess
 
 		public void Start()
 		{
-			if(Status == ServiceControllerStatus.Running)
+			if(Status != ServiceControllerStatus.Stopped)
 				throw new InvalidOperationException(string.Format("Cannot start service {0} on computer '.'. An instance of the service is already running.", serviceName));
+			File.WriteAllText(RecordFile, ServiceControllerStatus.Running.ToString());
+		}
+
+		public void Continue()
+		{
+			if(Status != ServiceControllerStatus.Paused)
+				throw new InvalidOperationException(string.Format("Cannot resume {0} service on computer '.'.", serviceName));
 			File.WriteAllText(RecordFile, ServiceControllerStatus.Running.ToString());
 		}
 

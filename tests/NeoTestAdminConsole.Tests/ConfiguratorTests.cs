@@ -21,6 +21,8 @@ namespace NeoTestAdminConsole.Tests
 				((ComboBox)Ui.Field(form, "cmbAppLanguage")).SelectedValue = "tr-TR";
 				((TextBox)Ui.Field(form, "txtCompanyCode")).Text = "KS01";
 				((ComboBox)Ui.Field(form, "cmbCplexSolverEmphasis")).SelectedItem = "Optimality";
+				// Every core of the machine may be used, not one a processor socket.
+				((TextBox)Ui.Field(form, "txtCplexNumberOfCpus")).Text = Environment.ProcessorCount.ToString();
 
 				Assert.Equal(new string[] { "Configuration data saved successfully." }, Ui.Run(delegate { Ui.Click(form, "btnSaveConfiguration_Click"); }).ToArray());
 
@@ -28,6 +30,7 @@ namespace NeoTestAdminConsole.Tests
 				Assert.Equal("tr-TR", saved.AppLanguage);
 				Assert.Equal("KS01", saved.CompanyInfo.CompanyCode);
 				Assert.Equal(SolverEmphasis.Optimality, saved.CplexParameters.MipEmphasis);
+				Assert.Equal(Environment.ProcessorCount, saved.CplexParameters.NumberOfCPUs);
 				Assert.Equal("NeoPlanningRequestProcessor", saved.TimerIntervals["RequestProcessorTimerInterval"].ServiceName);
 				Assert.Equal(@"FormatName:DIRECT=OS:.\Private$\NeoAbortQueue", saved.MessageQueues["AbortQueuePath"].Path);
 
@@ -55,7 +58,7 @@ namespace NeoTestAdminConsole.Tests
 
 				Assert.Contains("Please enter a numeric value in field '" + Ui.Text(form, "lblInfoProcessor") + "'.", message);
 				Assert.Contains("Please enter a value greater than 0 in field '" + Ui.Text(form, "lblProcessJournalQCleanupInterval") + "'.", message);
-				Assert.Contains("Please enter a value between 0 and 0.5 in field 'Value must be between 0 and 0.5.'.", message);
+				Assert.Contains("Please enter a value between 0 and 0.5 in field '" + Ui.Text(form, "lblCplexIntegralityTolerance") + "'.", message);
 				Assert.Contains("Number of CPUs cannot be greater than " + Environment.ProcessorCount, message);
 				Assert.Contains("Total memory available to the operating system is", message);
 				Assert.Equal(before, File.ReadAllText(ProcessorConfigurationView.SettingsFileName));

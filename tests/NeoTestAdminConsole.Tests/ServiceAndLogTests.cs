@@ -122,6 +122,20 @@ namespace NeoTestAdminConsole.Tests
 		}
 
 		[Fact]
+		public void AnArchiveFolderThatCannotBeMadeIsReported()
+		{
+			using(TestEnvironment environment = new TestEnvironment())
+			{
+				// A file already holds the archive folder's name.
+				File.WriteAllText(Path.Combine(environment.LogPath, "Archive"), "");
+				FrmServiceLogFileManager manager = new FrmServiceLogFileManager();
+				string message = Assert.Single(Ui.Run(delegate { manager.Show(); }));
+				Assert.StartsWith("Error trying to create Archive folder! Error: ", message);
+				Assert.False(manager.Visible);
+			}
+		}
+
+		[Fact]
 		public void LogFileOpensInNotepad()
 		{
 			using(TestEnvironment environment = new TestEnvironment())
