@@ -100,7 +100,11 @@ namespace NeoTestAdminConsole.Tests
 			{
 				if(level != runLevel)
 					return;
-				foreach(Form form in new List<Form>(OpenForms()))
+				// One dialog a tick, the newest first: a dialog with a message box open over it does
+				// not close until that box is gone.
+				List<Form> forms = new List<Form>(OpenForms());
+				forms.Reverse();
+				foreach(Form form in forms)
 				{
 					if(!form.Modal || seen.Contains(form))
 						continue;
@@ -113,7 +117,7 @@ namespace NeoTestAdminConsole.Tests
 					{
 						// The operator confirms what the message box asks.
 						yes.PerformClick();
-						continue;
+						return;
 					}
 					if(message == null && onDialog != null && failure == null)
 					{
@@ -129,6 +133,7 @@ namespace NeoTestAdminConsole.Tests
 						}
 					}
 					form.Close();
+					return;
 				}
 			};
 			// An exception that a form's event handler lets out goes to the message loop, which
