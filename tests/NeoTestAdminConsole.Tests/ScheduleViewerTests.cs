@@ -5,7 +5,6 @@ using System.Drawing.Printing;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
-using MideVio.Neo.SharedLibrary;
 using PlexityHide.GTP;
 using Xunit;
 
@@ -161,17 +160,7 @@ namespace NeoTestAdminConsole.Tests
 		{
 			using(new TestEnvironment())
 			{
-				File.WriteAllText(Path.Combine(ProcessorConfigurationView.GetProcessorSettings().XmlDataDestinationPath, "Empty.K2N"), "<NeoDataFile><PlannedSchedule /></NeoDataFile>");
-				string[] messages = null;
-				Ui.Run(delegate { new FrmPlanOutputViewer().ShowWithFileSelection(); }, delegate(Form viewer)
-				{
-					((ComboBox)Ui.Field(viewer, "cmbMessageId")).SelectedIndex = 0;
-					((RadioButton)Ui.Field(viewer, "rdoSchedule")).Checked = true;
-					messages = Ui.Run(delegate { Ui.Click(viewer, "btnShowPlanOutput_Click"); }).ToArray();
-					foreach(Form child in viewer.MdiChildren)
-						Assert.False(child.Visible);
-				});
-				Assert.Equal(new string[] { "Generated schedule does not contain any elements." }, messages);
+				Assert.Equal(new string[] { "Generated schedule does not contain any elements." }, PlanOutputViewerTests.ShowFile("rdoSchedule", "<NeoDataFile><PlannedSchedule /></NeoDataFile>", false));
 			}
 		}
 
