@@ -311,8 +311,8 @@ namespace NeoTestAdminConsole
 					items[0] = fi.Name;
 					// Rounds up to whole kilobytes: 1 byte shows 1, 1025 bytes show 2, and an
 					// empty file shows 0. "N0" adds culture group separators, such as 1,234.
-					items[1] = Math.Ceiling(fi.Length/1024.0d).ToString("N0");
-					items[2] = fi.LastWriteTime.ToString("dd.MM.yyyy HH:mm");
+					items[LOG_FILE_LIST_INT_COLUMN] = Math.Ceiling(fi.Length/1024.0d).ToString("N0");
+					items[LOG_FILE_LIST_DATE_COLUMN] = fi.LastWriteTime.ToString("dd.MM.yyyy HH:mm");
 					// The archive and open actions read the directory back from SubItems[3], so
 					// this column must stay last.
 					items[3] = fi.DirectoryName;
@@ -337,8 +337,8 @@ namespace NeoTestAdminConsole
 				{
 					string[] items = new string[3];
 					items[0] = fi.Name;
-					items[1] = Math.Ceiling(fi.Length/1024.0d).ToString("N0");
-					items[2] = fi.LastWriteTime.ToString("dd.MM.yyyy HH:mm");
+					items[LOG_ARCHIVE_LIST_INT_COLUMN] = Math.Ceiling(fi.Length/1024.0d).ToString("N0");
+					items[LOG_ARCHIVE_LIST_DATE_COLUMN] = fi.LastWriteTime.ToString("dd.MM.yyyy HH:mm");
 					
 					ListViewItem lvwItem = new ListViewItem(items);
 					this.lvwServiceLogFileArchives.Items.Add(lvwItem);

@@ -315,7 +315,7 @@ namespace NeoTestAdminConsole
         if(selectedIndex!=0)
         {
           lvwNeoLogMessage.Items[selectedIndex-1].Selected=true;
-          logItem=new Common.LogItem(lvwNeoLogMessage.SelectedItems[0].SubItems[1].Text);
+          logItem=new Common.LogItem(lvwNeoLogMessage.SelectedItems[0].SubItems[LOG_MESSAGE_LIST_DATE_COLUMN].Text);
           logItem.Severity=lvwNeoLogMessage.SelectedItems[0].SubItems[0].Text;
           logItem.AppDomain=lvwNeoLogMessage.SelectedItems[0].SubItems[2].Text;
           logItem.Category=lvwNeoLogMessage.SelectedItems[0].SubItems[3].Text;
@@ -335,7 +335,7 @@ namespace NeoTestAdminConsole
         if(selectedIndex!=lvwNeoLogMessage.Items.Count-1)
         {
           lvwNeoLogMessage.Items[selectedIndex+1].Selected=true;
-          logItem=new Common.LogItem(lvwNeoLogMessage.SelectedItems[0].SubItems[1].Text);
+          logItem=new Common.LogItem(lvwNeoLogMessage.SelectedItems[0].SubItems[LOG_MESSAGE_LIST_DATE_COLUMN].Text);
           logItem.Severity=lvwNeoLogMessage.SelectedItems[0].SubItems[0].Text;
           logItem.AppDomain=lvwNeoLogMessage.SelectedItems[0].SubItems[2].Text;
           logItem.Category=lvwNeoLogMessage.SelectedItems[0].SubItems[3].Text;
@@ -806,7 +806,7 @@ namespace NeoTestAdminConsole
         ListViewItem selectedItem=lvwNeoLogMessage.SelectedItems[0];
         FrmServiceLogViewer frmServiceLogViewer=new FrmServiceLogViewer();
         frmServiceLogViewer.Owner=this;
-        Common.LogItem logItem=new Common.LogItem(selectedItem.SubItems[1].Text);
+        Common.LogItem logItem=new Common.LogItem(selectedItem.SubItems[LOG_MESSAGE_LIST_DATE_COLUMN].Text);
         logItem.Severity=selectedItem.SubItems[0].Text;
         logItem.AppDomain=selectedItem.SubItems[2].Text;
         logItem.Category=selectedItem.SubItems[3].Text;
