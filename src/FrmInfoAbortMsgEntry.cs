@@ -103,14 +103,14 @@ namespace NeoTestAdminConsole
             else
             {
                 this.Cursor = Cursors.WaitCursor;
-                NeoAbortInfoMessage msub = new NeoAbortInfoMessage();
-                msub.RefMessage = new RefMessageType();
-                msub.RefMessage.ID = txtRefMessageId.Text.Trim();
-                msub.RequestOwner = new RequestOwnerType();
-                msub.RequestOwner.locationName = txtReqOwnerLocationName.Text.Trim();
-                msub.RequestOwner.locationNo = txtReqOwnerLocationId.Text.Trim();
-                msub.RequestOwner.name = txtReqOwnerName.Text.Trim();
-                msub.Version = txtVersion.Text.Trim();
+                NeoAbortInfoMessage infoAbortRequest = new NeoAbortInfoMessage();
+                infoAbortRequest.RefMessage = new RefMessageType();
+                infoAbortRequest.RefMessage.ID = txtRefMessageId.Text.Trim();
+                infoAbortRequest.RequestOwner = new RequestOwnerType();
+                infoAbortRequest.RequestOwner.locationName = txtReqOwnerLocationName.Text.Trim();
+                infoAbortRequest.RequestOwner.locationNo = txtReqOwnerLocationId.Text.Trim();
+                infoAbortRequest.RequestOwner.name = txtReqOwnerName.Text.Trim();
+                infoAbortRequest.Version = txtVersion.Text.Trim();
 
                 MessageQueue msgQueue = null;
 
@@ -118,7 +118,7 @@ namespace NeoTestAdminConsole
                 {
                     msgQueue = new MessageQueue(queuePath);
                     msgQueue.MessageReadPropertyFilter.CorrelationId = true;
-                    System.Messaging.Message outgoingMsg = new System.Messaging.Message(msub, new XmlMessageFormatter(new Type[] { typeof(NeoAbortInfoMessage) }));
+                    System.Messaging.Message outgoingMsg = new System.Messaging.Message(infoAbortRequest, new XmlMessageFormatter(new Type[] { typeof(NeoAbortInfoMessage) }));
                     // The reference id also travels as the correlation id, outside the XML body.
                     outgoingMsg.CorrelationId = txtRefMessageId.Text.Trim();
                     // The label reads, for example, "NeoTestApp : Abort Message".

@@ -285,7 +285,7 @@ namespace NeoTestAdminConsole
 			this.ShowInTaskbar = false;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
 			this.Text = "Plan Output Viewer: Data Integrity Alerts";
-			this.Resize += new System.EventHandler(this.FrmPlanOutputAlertViewer_Resize);
+			this.Resize += new System.EventHandler(this.FrmPlanOutputDataValidationAlertViewer_Resize);
 			((System.ComponentModel.ISupportInitialize)(this.dgDataValidationAlerts)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.dsDataIntegrityAlerts)).EndInit();
 			this.gbCriteria.ResumeLayout(false);
@@ -295,7 +295,7 @@ namespace NeoTestAdminConsole
 		#endregion
 
 		#region Events
-		private void FrmPlanOutputAlertViewer_Resize(object sender, System.EventArgs e)
+		private void FrmPlanOutputDataValidationAlertViewer_Resize(object sender, System.EventArgs e)
 		{
 			// Keeps the grid bottom 40 pixels above the form's bottom edge.
 			this.dgDataValidationAlerts.Height = this.Height - this.dgDataValidationAlerts.Top - 40;

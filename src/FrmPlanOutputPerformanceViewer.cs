@@ -134,38 +134,38 @@ namespace NeoTestAdminConsole
 		/// </summary>
 		private void BuildGridStyle() 
 		{ 
-			DataGridTableStyle OderTableStyle = new DataGridTableStyle(); 
+			DataGridTableStyle performanceTableStyle = new DataGridTableStyle(); 
 			// Must match the DataTable name, or the style is not applied to the bound table.
-			OderTableStyle.MappingName = "Performance"; 
-			OderTableStyle.AlternatingBackColor = Color.Lavender;
+			performanceTableStyle.MappingName = "Performance"; 
+			performanceTableStyle.AlternatingBackColor = Color.Lavender;
 			this.dgPerformanceMeasures.TableStyles.Clear(); 
-			this.dgPerformanceMeasures.TableStyles.Add(OderTableStyle); 
+			this.dgPerformanceMeasures.TableStyles.Add(performanceTableStyle); 
 
 			//Machine			 
-			DataGridTextBoxColumn TextCol = (DataGridTextBoxColumn)OderTableStyle.GridColumnStyles["MachineId"]; 
+			DataGridTextBoxColumn TextCol = (DataGridTextBoxColumn)performanceTableStyle.GridColumnStyles["MachineId"]; 
 			TextCol.HeaderText = "Machine Id "; 
 			TextCol.Width = 100; 
 
 			//Utilization
-			TextCol = (DataGridTextBoxColumn)OderTableStyle.GridColumnStyles["UtilizationRate"]; 
+			TextCol = (DataGridTextBoxColumn)performanceTableStyle.GridColumnStyles["UtilizationRate"]; 
 			TextCol.HeaderText = "Utilization Rate "; 
 			TextCol.Alignment = System.Windows.Forms.HorizontalAlignment.Right;
 			TextCol.Width = 110; 
 			
 			//Setup
-			TextCol = (DataGridTextBoxColumn)OderTableStyle.GridColumnStyles["SetupTime"]; 
+			TextCol = (DataGridTextBoxColumn)performanceTableStyle.GridColumnStyles["SetupTime"]; 
 			TextCol.HeaderText = "Setup Time (sec.) "; 
 			TextCol.Alignment = System.Windows.Forms.HorizontalAlignment.Right;
 			TextCol.Width = 100; 
 
-			TextCol = (DataGridTextBoxColumn)OderTableStyle.GridColumnStyles["SetupChangeCnt"]; 
+			TextCol = (DataGridTextBoxColumn)performanceTableStyle.GridColumnStyles["SetupChangeCnt"]; 
 			TextCol.HeaderText = "Number of Setup Changes "; 
 			TextCol.Alignment = System.Windows.Forms.HorizontalAlignment.Right;
 			TextCol.Width = 170; 
 
 			int gridWidth=0;
 			//Determine the data grid real width
-			foreach (DataGridColumnStyle column in OderTableStyle.GridColumnStyles)
+			foreach (DataGridColumnStyle column in performanceTableStyle.GridColumnStyles)
 				gridWidth+=column.Width;
 
 			// The extra 50 leaves room beyond the columns; with only the four columns above,

@@ -174,10 +174,10 @@ namespace NeoTestAdminConsole
             this.dgSchedule.TableStyles.Clear();
             this.dgSchedule.TableStyles.Add(myGridStyle);
 
-            DataGridTextBoxColumn tbOpEndTime = (DataGridTextBoxColumn) myGridStyle.GridColumnStyles["MachineId"];
-            tbOpEndTime.MappingName = "MachineId";
-            tbOpEndTime.HeaderText = "Machine Id";
-            tbOpEndTime.Width = 100;
+            DataGridTextBoxColumn tbMachineId = (DataGridTextBoxColumn) myGridStyle.GridColumnStyles["MachineId"];
+            tbMachineId.MappingName = "MachineId";
+            tbMachineId.HeaderText = "Machine Id";
+            tbMachineId.Width = 100;
             
             DataGridTextBoxColumn tbMaterialId = (DataGridTextBoxColumn) myGridStyle.GridColumnStyles["MaterialId"];
             tbMaterialId.MappingName = "MaterialId";
@@ -217,11 +217,11 @@ namespace NeoTestAdminConsole
             tbOpStartTime.Format = "dd-MM-yyyy HH:mm:ss";
             tbOpStartTime.Width = 120;
 
-            DataGridTextBoxColumn tbOpEndTime1 = (DataGridTextBoxColumn) myGridStyle.GridColumnStyles["OpEndTime"];
-            tbOpEndTime1.MappingName = "OpEndTime";
-            tbOpEndTime1.HeaderText = "Op. End Time";
-            tbOpEndTime1.Format = "dd-MM-yyyy HH:mm:ss";
-            tbOpEndTime1.Width = 120;
+            DataGridTextBoxColumn tbOpEndTime = (DataGridTextBoxColumn) myGridStyle.GridColumnStyles["OpEndTime"];
+            tbOpEndTime.MappingName = "OpEndTime";
+            tbOpEndTime.HeaderText = "Op. End Time";
+            tbOpEndTime.Format = "dd-MM-yyyy HH:mm:ss";
+            tbOpEndTime.Width = 120;
 
             DataGridTextBoxColumn tbCustOrderId = (DataGridTextBoxColumn) myGridStyle.GridColumnStyles["CustomerOrderId"];
             tbCustOrderId.MappingName = "CustomerOrderId";

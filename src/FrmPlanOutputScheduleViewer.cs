@@ -842,14 +842,14 @@ namespace NeoTestAdminConsole
 			bool firstSchedule=true;
 			foreach(XmlNode aSchedule in Schedules)
 			{
-				DateTime odstime=NEODate2DateTime(aSchedule.Attributes["SetupStartTime"].Value,true);
+				DateTime setupStartTime=NEODate2DateTime(aSchedule.Attributes["SetupStartTime"].Value,true);
 				if(!firstSchedule)
 				{
-					if(odstime<minStartTime)
-						minStartTime=odstime;
+					if(setupStartTime<minStartTime)
+						minStartTime=setupStartTime;
 				}
 				else
-					minStartTime=odstime;
+					minStartTime=setupStartTime;
 				firstSchedule=false;
 			}
 			return minStartTime;
@@ -865,14 +865,14 @@ namespace NeoTestAdminConsole
 
 			foreach(XmlNode aSchedule in Schedules)
 			{
-				DateTime odstime=NEODate2DateTime(aSchedule.Attributes["SetupStartTime"].Value,true);
+				DateTime setupStartTime=NEODate2DateTime(aSchedule.Attributes["SetupStartTime"].Value,true);
 				if(!firstSchedule)
 				{
-					if (odstime>maxstopTime)
-						maxstopTime=odstime;
+					if (setupStartTime>maxstopTime)
+						maxstopTime=setupStartTime;
 				}
 				else
-					maxstopTime=odstime;
+					maxstopTime=setupStartTime;
 				firstSchedule=false;
 			}
 			return maxstopTime.AddDays(1);

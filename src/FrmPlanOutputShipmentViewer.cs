@@ -108,21 +108,21 @@ namespace NeoTestAdminConsole
 			DataFileReader dataFileReader = new DataFileReader();
 			dataFileReader.DataSourceName = outputFilePath;
 			dataFileReader.InitiateDataSource();
-			MemoryStream inventorySchedule = null;
+			MemoryStream shipmentStream = null;
 
 			try 
 			{
-				inventorySchedule = dataFileReader.GetData("DemandShipments");
-				dsShipments.ReadXml(inventorySchedule, XmlReadMode.ReadSchema);
+				shipmentStream = dataFileReader.GetData("DemandShipments");
+				dsShipments.ReadXml(shipmentStream, XmlReadMode.ReadSchema);
 				dgShipments.DataSource = dsShipments.Tables["Shipment"].DefaultView;
 				
 			}
 			finally 
 			{
 				// The stream is closed even when ReadXml throws.
-				if (inventorySchedule != null) inventorySchedule.Close();
+				if (shipmentStream != null) shipmentStream.Close();
 
-				inventorySchedule = null;
+				shipmentStream = null;
 			}
 		}
 

@@ -170,18 +170,18 @@ namespace NeoTestAdminConsole
 										
 					// The receiver must read the body with an XmlMessageFormatter for
 					// NeoResponseMessage.
-					System.Messaging.Message	mqsg = new System.Messaging.Message(responseMsg , new System.Messaging.XmlMessageFormatter(new Type[]{typeof(MideVio.Neo.QueueMessage.NeoResponseMessage)}));
+					System.Messaging.Message	msg = new System.Messaging.Message(responseMsg , new System.Messaging.XmlMessageFormatter(new Type[]{typeof(MideVio.Neo.QueueMessage.NeoResponseMessage)}));
 					// MSMQ accepts only a message-ID format here, so free text makes the send fall
 					// into the catch. The correlation comes from txtCorrelation, not
 					// txtRefMessageId.
-					mqsg.CorrelationId = txtCorrelation.Text.Trim();
-					mqsg.Label = "NeoTestApp - Response Message";
+					msg.CorrelationId = txtCorrelation.Text.Trim();
+					msg.Label = "NeoTestApp - Response Message";
 
-					queue.Send(mqsg);
+					queue.Send(msg);
 
 				    lblMessage.Text= "Message sent successfully to the queue.";
 					// Id is assigned by Send, so it is read only after the send.
-					lblMessageID.Text = mqsg.Id;
+					lblMessageID.Text = msg.Id;
 				}
 				catch (Exception ex)
 				{

@@ -732,7 +732,7 @@ namespace NeoTestAdminConsole
         return;
       if(lvwMessages.SelectedItems!=null &&	lvwMessages.SelectedItems.Count>0)
 			{
-				string correlationID=lvwMessages.SelectedItems[0].SubItems[0].Text;
+				string messageId=lvwMessages.SelectedItems[0].SubItems[0].Text;
 				string queueName=tvwQueues.SelectedNode.Text;
 				// The viewer is chosen by the queue name shown on the node. A node that matches
 				// none of the names opens nothing.
@@ -740,37 +740,37 @@ namespace NeoTestAdminConsole
 				{
 					FrmRequestMsgViewer frmRequestMsgViewer=new FrmRequestMsgViewer();
 					frmRequestMsgViewer.Owner=this;
-					frmRequestMsgViewer.ShowMe(correlationID);
+					frmRequestMsgViewer.ShowMe(messageId);
 				}
 				else if(queueName.Equals(infoQueueName))
 				{
 					FrmInfoAbortMsgViewer frmInfoAbortMsgViewer=new FrmInfoAbortMsgViewer();
 					frmInfoAbortMsgViewer.Owner=this;
-					frmInfoAbortMsgViewer.ShowMe(Common.MessageType.Information,correlationID);			
+					frmInfoAbortMsgViewer.ShowMe(Common.MessageType.Information,messageId);			
 				}
 				else if(queueName.Equals(abortQueueName))
 				{
 					FrmInfoAbortMsgViewer frmInfoAbortMsgViewer=new FrmInfoAbortMsgViewer();
 					frmInfoAbortMsgViewer.Owner=this;
-          frmInfoAbortMsgViewer.ShowMe(Common.MessageType.Abort,correlationID);			
+          frmInfoAbortMsgViewer.ShowMe(Common.MessageType.Abort,messageId);			
 				}
 				else if(queueName.Equals(processQueueName))
 				{
 					FrmProcessMsgViewer frmProcessMsgViewer=new FrmProcessMsgViewer();
 					frmProcessMsgViewer.Owner=this;
-					frmProcessMsgViewer.ShowMe(Common.MessageType.Process,correlationID);			
+					frmProcessMsgViewer.ShowMe(Common.MessageType.Process,messageId);			
         }
         else if(queueName.Equals(processJournalQueueName))
         {
           FrmProcessMsgViewer frmProcessMsgViewer=new FrmProcessMsgViewer();
           frmProcessMsgViewer.Owner=this;
-          frmProcessMsgViewer.ShowMe(Common.MessageType.ProcessJournal,correlationID);			
+          frmProcessMsgViewer.ShowMe(Common.MessageType.ProcessJournal,messageId);			
         }
         else if(queueName.Equals(responseQueueName))
         {
           FrmResponseMsgViewer frmResponseMsgViewer=new FrmResponseMsgViewer();
           frmResponseMsgViewer.Owner=this;
-          frmResponseMsgViewer.ShowMe(correlationID);			
+          frmResponseMsgViewer.ShowMe(messageId);			
         }
 			}
     }
