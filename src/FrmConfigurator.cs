@@ -2001,8 +2001,7 @@ namespace NeoTestAdminConsole
             {
                 messageQueue = new MessageQueue(mqPath);
 
-				WindowsIdentity identity = null;
-				identity = WindowsIdentity.GetCurrent();
+				WindowsIdentity identity = WindowsIdentity.GetCurrent();
 
 				// The current Windows user gets FullControl. The "SYSTEM" account gets only the
 				// rights passed in, for example ReceiveMessage for the request queue or

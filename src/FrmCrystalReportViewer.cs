@@ -113,12 +113,10 @@ namespace NeoTestAdminConsole
 
 			if (subReportNames != null && subReportNames.Length > 0 )
 			{
-				ReportDocument subRpt;
-
 				for (int i = 0; i < subReportNames.Length; i++)
 				{
 					//load Sub Report
-					subRpt	= oRpt.OpenSubreport(subReportNames[i]);
+					oRpt.OpenSubreport(subReportNames[i]);
 				}
 			}
 

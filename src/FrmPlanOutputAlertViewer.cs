@@ -46,7 +46,7 @@ namespace NeoTestAdminConsole
 
 			MideVio.Neo.SharedLibrary.Configuration.ProcessorSettings settings = MideVio.Neo.SharedLibrary.ProcessorConfigurationView.GetProcessorSettings();
 			string xsdUri = settings.SchemaUri;
-			string schemaName = (string)settings.Namespaces["PlanAlerts"].Schema;
+			string schemaName = settings.Namespaces["PlanAlerts"].Schema;
 			// The schema is loaded here so the tables and their column types exist before ShowMe
 			// reads the data.
 			dsPlanAlerts.ReadXmlSchema(xsdUri + schemaName);

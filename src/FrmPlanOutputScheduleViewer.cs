@@ -1122,9 +1122,8 @@ namespace NeoTestAdminConsole
 			if (ti != null)
 			{
 				XmlNode aScheduleDetailNode =  (XmlNode)ti.UserReference;
-				Form newForm = null;
-				newForm = new FrmPlanOutputScheduleItemViewer();
-				((FrmPlanOutputScheduleItemViewer)newForm).ShowMe(sender, aScheduleDetailNode);
+				FrmPlanOutputScheduleItemViewer newForm = new FrmPlanOutputScheduleItemViewer();
+				newForm.ShowMe(sender, aScheduleDetailNode);
 			}
 
 

@@ -373,8 +373,8 @@ namespace NeoTestAdminConsole
 			{
 				// A blank field leaves its bound at 0 and adds no clause for it, because the same
 				// blank test guards the append below.
-				double min = (double)0.0;
-				double max = (double)0.0;
+				double min = 0.0;
+				double max = 0.0;
 
 				try 
 				{

@@ -788,7 +788,6 @@ namespace NeoTestAdminConsole
 			openFileDialog1.InitialDirectory = setupPath + "Repository//Input Files";
 			if(openFileDialog1.ShowDialog() == DialogResult.OK)
 			{
-				string solFile = openFileDialog1.FileName;
 				// Keeps only the part after the last backslash. The folder is dropped, and a name
 				// without a backslash is kept whole.
 				txtFileName.Text = openFileDialog1.FileName.Substring(openFileDialog1.FileName.LastIndexOf("\\") + 1);

@@ -199,7 +199,6 @@ namespace NeoTestAdminConsole
 
 			try
 			{
-				NeoRequestMessage requestMsg = new NeoRequestMessage();
 				messageQueue = new MessageQueue(queuePath);	// instantiate queue
 				// Receiving by id removes the message. The body is never read, so no formatter is
 				// set.
@@ -775,7 +774,6 @@ namespace NeoTestAdminConsole
 				// Open the process queue
 				processQueue = new MessageQueue(processQueuePath);
 
-				NeoRequestMessage reqMsg = new NeoRequestMessage();
 				requestQueue = new MessageQueue(queuePath);
 				requestQueue.Formatter = new XmlMessageFormatter(new Type[] { typeof(NeoRequestMessage) });
 				requestQueue.MessageReadPropertyFilter.CorrelationId = true;

@@ -590,7 +590,7 @@ namespace NeoTestAdminConsole
       // Reads the log files asynchronously so the form stays responsive. GetLogMessagesCallBack
       // picks up the result, so the returned IAsyncResult is not kept. Each call starts its own
       // read, and whichever finishes last fills the list.
-      IAsyncResult ar=getLogMessagesDelegate.BeginInvoke(logFiles,asyncCallBack,null); 
+      getLogMessagesDelegate.BeginInvoke(logFiles,asyncCallBack,null); 
     }
     public void ShowWarnings()
     {
