@@ -126,6 +126,9 @@ namespace NeoTestAdminConsole
 				MemoryStream ms = dataReader.GetData("PlanAlerts");
 				dsPlanAlerts.ReadXml(ms, XmlReadMode.ReadSchema);
 
+                // The grid is read-only. A view that allows new rows makes an empty grid start an edit
+                // when it is entered, and that edit fails without a row.
+                dsPlanAlerts.Tables[1].DefaultView.AllowNew = false;
                 dgPlanAlerts.DataSource = dsPlanAlerts.Tables[1].DefaultView;
             }
 			catch(Exception) 
@@ -432,6 +435,9 @@ namespace NeoTestAdminConsole
 
 		private void btnQuery_Click(object sender, System.EventArgs e)
 		{
+			// Unbinding first makes the grid rebuild its rows when the same view is set again with
+			// another filter; otherwise a grid left empty by one query stays empty after the next.
+			this.dgPlanAlerts.DataSource = null;
 			if ( this.cbNoFilter.Checked )
 			{
 				// Clearing the filter brings back all loaded rows.

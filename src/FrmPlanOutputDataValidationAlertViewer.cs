@@ -101,6 +101,9 @@ namespace NeoTestAdminConsole
                 reader.InitiateDataSource();
                 MemoryStream data = reader.GetData("DataIntegrityAlerts");
 				dsDataIntegrityAlerts.ReadXml(data, XmlReadMode.ReadSchema);
+				// The grid is read-only. A view that allows new rows makes an empty grid start an edit
+				// when it is entered, and that edit fails without a row.
+				dsDataIntegrityAlerts.Tables[1].DefaultView.AllowNew = false;
 				// The alerts are read from the second table of the dataset; the filter and the
 				// grid style use the same index.
 				dgDataValidationAlerts.DataSource = dsDataIntegrityAlerts.Tables[1].DefaultView;
@@ -303,6 +306,9 @@ namespace NeoTestAdminConsole
 
 		private void btnQuery_Click(object sender, System.EventArgs e)
 		{
+			// Unbinding first makes the grid rebuild its rows when the same view is set again with
+			// another filter; otherwise a grid left empty by one query stays empty after the next.
+			dgDataValidationAlerts.DataSource = null;
 			if (cbNoFilter.Checked)
 			{
 				dsDataIntegrityAlerts.Tables[1].DefaultView.RowFilter = string.Empty;

@@ -128,6 +128,9 @@ namespace NeoTestAdminConsole
 			// those types.
 			dsMaterialRequirements.ReadXml(memoryStream, XmlReadMode.ReadSchema);
 
+			// The grid is read-only. A view that allows new rows makes an empty grid start an edit
+			// when it is entered, and that edit fails without a row.
+			dsMaterialRequirements.Tables[1].DefaultView.AllowNew = false;
 			// The query handler filters the table named "MaterialReq" by name, so this must be the
 			// same table for filtering to change what the grid shows.
 			dgMaterialRequirements.DataSource = dsMaterialRequirements.Tables[1].DefaultView;
@@ -456,6 +459,9 @@ namespace NeoTestAdminConsole
 
 		private void btnQuery_Click(object sender, System.EventArgs e)
 		{
+			// Unbinding first makes the grid rebuild its rows when the same view is set again with
+			// another filter; otherwise a grid left empty by one query stays empty after the next.
+			this.dgMaterialRequirements.DataSource = null;
 			if (this.cbNoFilter.Checked)
 			{
 				this.dsMaterialRequirements.Tables["MaterialReq"].DefaultView.RowFilter = String.Empty;

@@ -109,6 +109,9 @@ namespace NeoTestAdminConsole
 			dsPerformanceMeasures.ReadXml(stream,XmlReadMode.ReadSchema);
 			System.Data.DataTable dtPerformanceMeasures = dsPerformanceMeasures.Tables["Performance"];
 
+			// The grid is read-only. A view that allows new rows makes an empty grid start an edit
+			// when it is entered, and that edit fails without a row.
+			dtPerformanceMeasures.DefaultView.AllowNew = false;
 			dgPerformanceMeasures.DataSource = dtPerformanceMeasures.DefaultView;
 			//Aggregates; over a table without rows each one is DBNull
 			object objMin=dtPerformanceMeasures.Compute("Min(UtilizationRate)",String.Empty);

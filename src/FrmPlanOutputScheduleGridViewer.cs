@@ -156,6 +156,9 @@ namespace NeoTestAdminConsole
             MemoryStream ms = myDataReader.GetData("PlannedSchedule");
             dsSchedule.ReadXml(ms, XmlReadMode.ReadSchema);
 
+            // The grid is read-only. A view that allows new rows makes an empty grid start an edit
+            // when it is entered, and that edit fails without a row.
+            dsSchedule.Tables["Schedule"].DefaultView.AllowNew = false;
             this.dgSchedule.SetDataBinding(this.dsSchedule, "Schedule");
             this.dgSchedule.AllowNavigation = true;
         }
@@ -705,6 +708,9 @@ namespace NeoTestAdminConsole
 
         private void btnQuery_Click(object sender, System.EventArgs e)
         {
+            // Unbinding first makes the grid rebuild its rows when the same view is set again with
+            // another filter; otherwise a grid left empty by one query stays empty after the next.
+            dgSchedule.DataSource = null;
             if (cbNoFilter.Checked)
             {
                 // Clearing the shared default view's filter shows every Schedule row again.

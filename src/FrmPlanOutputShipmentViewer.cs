@@ -114,6 +114,9 @@ namespace NeoTestAdminConsole
 			{
 				shipmentStream = dataFileReader.GetData("DemandShipments");
 				dsShipments.ReadXml(shipmentStream, XmlReadMode.ReadSchema);
+				// The grid is read-only. A view that allows new rows makes an empty grid start an edit
+				// when it is entered, and that edit fails without a row.
+				dsShipments.Tables["Shipment"].DefaultView.AllowNew = false;
 				dgShipments.DataSource = dsShipments.Tables["Shipment"].DefaultView;
 				
 			}
@@ -380,6 +383,9 @@ namespace NeoTestAdminConsole
 
 		private void btnQuery_Click(object sender, System.EventArgs e)
 		{
+			// Unbinding first makes the grid rebuild its rows when the same view is set again with
+			// another filter; otherwise a grid left empty by one query stays empty after the next.
+			dgShipments.DataSource = null;
 			if (cbNoFilter.Checked) 
 			{
 				dsShipments.Tables["Shipment"].DefaultView.RowFilter = string.Empty;

@@ -110,6 +110,9 @@ namespace NeoTestAdminConsole
 			// and the filter rely on the "StockForecast" table name it defines.
 			this.dsStockForecasts.ReadXml(dataStockForecaststAsStream, XmlReadMode.ReadSchema);
 
+			// The grid is read-only. A view that allows new rows makes an empty grid start an edit
+			// when it is entered, and that edit fails without a row.
+			this.dsStockForecasts.Tables["StockForecast"].DefaultView.AllowNew = false;
 			this.dgStockForecasts.DataSource = this.dsStockForecasts.Tables["StockForecast"].DefaultView;
 		}
 
@@ -367,6 +370,9 @@ namespace NeoTestAdminConsole
 			if (cbNoFilter.Checked == true)
 			{
 				dsStockForecasts.Tables["StockForecast"].DefaultView.RowFilter = string.Empty;
+				// Unbinding first makes the grid rebuild its rows when the same view is set again with
+				// another filter; otherwise a grid left empty by one query stays empty after the next.
+				this.dgStockForecasts.DataSource = null;
 				this.dgStockForecasts.DataSource = dsStockForecasts.Tables["StockForecast"].DefaultView;
 			}
 			else
@@ -437,6 +443,7 @@ namespace NeoTestAdminConsole
 					criteriaBuilder.Remove(criteriaBuilder.Length - 4, 4);
 
 				dvStockForecasts.RowFilter = criteriaBuilder.ToString();
+				this.dgStockForecasts.DataSource = null;
 				this.dgStockForecasts.DataSource = dvStockForecasts;
 				criteriaBuilder = null;
 			}

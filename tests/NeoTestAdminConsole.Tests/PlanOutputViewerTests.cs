@@ -132,6 +132,28 @@ namespace NeoTestAdminConsole.Tests
 		}
 
 		[Fact]
+		public void AGridShowsRowsAgainAfterAQueryWithoutRowsAndCanBeEnteredEmpty()
+		{
+			using(new TestEnvironment())
+			{
+				ShowView("rdoMaterialReq", delegate(Form view)
+				{
+					DataGrid grid = (DataGrid)Ui.Field(view, "dgMaterialRequirements");
+					((TextBox)Ui.Field(view, "txtMaterialId")).Text = "NONE";
+					Ui.Click(view, "btnQuery_Click");
+					Assert.Equal(0, grid.VisibleRowCount);
+					((CheckBox)Ui.Field(view, "cbNoFilter")).Checked = true;
+					Ui.Click(view, "btnQuery_Click");
+					Assert.Equal(4, grid.VisibleRowCount);
+					((CheckBox)Ui.Field(view, "cbNoFilter")).Checked = false;
+					Ui.Click(view, "btnQuery_Click");
+					grid.Focus();
+					Assert.Equal(0, grid.VisibleRowCount);
+				});
+			}
+		}
+
+		[Fact]
 		public void StockForecastsAreQueriedByQuantity()
 		{
 			using(new TestEnvironment())

@@ -91,6 +91,7 @@ namespace NeoTestAdminConsole.Tests
 			// Dialogs already open belong to an outer Run.
 			List<Form> seen = new List<Form>(OpenForms());
 			Exception failure = null;
+			Form failed = null;
 			// Only the innermost Run handles dialogs, so a dialog opened from onDialog is left to
 			// the Run that onDialog started.
 			int level = ++runLevel;
@@ -100,6 +101,13 @@ namespace NeoTestAdminConsole.Tests
 			{
 				if(level != runLevel)
 					return;
+				// A failed check can leave a control whose exception stops its dialog from closing
+				// the first time; it is closed again until it is gone.
+				if(failed != null && failed.Visible)
+				{
+					failed.Close();
+					return;
+				}
 				// One dialog a tick, the newest first: a dialog with a message box open over it does
 				// not close until that box is gone.
 				List<Form> forms = new List<Form>(OpenForms());
@@ -130,6 +138,7 @@ namespace NeoTestAdminConsole.Tests
 						catch(Exception ex)
 						{
 							failure = ex;
+							failed = form;
 						}
 					}
 					form.Close();
